@@ -1,0 +1,16 @@
+/*
+ * Exposes the SQL shell's last error object to scripts through its base class.
+ */
+using Cosmolink.Scripting.SDKCore;
+
+namespace dravoBex.SDK.WindowsClient.v12.SqlShell
+{
+	[SDKClass()]
+	public class LastError : OLEError
+	{
+		[SDKIgnore()]
+		public LastError(object instance) : base(instance)
+		{
+		}
+	}
+}
