@@ -6,7 +6,6 @@
  */
 using System;
 using System.Runtime.CompilerServices;
-using Cosmolink.Scripting.SDKCore;
 using Microsoft.ClearScript;
 using Cosmolink.Scripting.SDKCore.Helper;
 using Cosmolink.Scripting.SDKCore.Enums;
@@ -19,6 +18,7 @@ using SDKParameter = Cosmolink.Scripting.SDKCore.SDKParameterAttribute;
 using SDKIgnore = Cosmolink.Scripting.SDKCore.SDKIgnoreAttribute;
 using dravoBex.SDK.WindowsClient.v11 ;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
+using dravoBex.SDK.WindowsClient.v13;
 namespace dravoBex.SDK.WindowsClient.v11
 {
     /// <summary>

@@ -262,7 +262,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         // A ClearScript JavaScript object flagged as a function is called dynamically and its
         // result awaited; any other object is called dynamically and a completed task is returned
         // instead.
-        if (action is IJavaScriptObject javaScriptObject && javaScriptObject.Flags.HasFlag(JavaScriptObjectFlags.Function))
+        if (action is IJavaScriptObject javaScriptObject && javaScriptObject.Kind == JavaScriptObjectKind.Function)
             fct = async arg => await ((dynamic)action)(arg);
         else
             fct = arg =>
@@ -344,7 +344,15 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         Action<IScriptObject, DialogEventArgs> action,
         long retValOnClose)
     {
-        // intern
+        // Defines the function at the client and binds the action as a handler that completes at
+        // once, as the IJavaScriptObject overload does with a script function.
+        Func<IScriptObject, DialogEventArgs, Task> fct = (df, args) =>
+        {
+            action(df, args);
+            return Task.CompletedTask;
+        };
+        InvokeAction(new object[] { name, tooltip, causeCloseDialog, action != null, retValOnClose }, "DefineFct");
+        if (action != null) BindFctHandler(name, fct);
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]

@@ -7,6 +7,7 @@
  * strings. After a call, LastError reads the status of the operation from the same COM object.
  */
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
+using dravoBex.SDK.WindowsClient.v13;
 using dravoBex.SDK.WindowsClient.Shared.Internal.Helpers;
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.Enums;

@@ -9,6 +9,7 @@
  */
 using dravoBex.SDK.WindowsClient.Shared.Internal.Attributes;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
+using dravoBex.SDK.WindowsClient.v13;
 using dravoBex.SDK.WindowsClient.Shared.Internal.Helpers;
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.Enums;

@@ -8,6 +8,7 @@
  * call.
  */
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
+using dravoBex.SDK.WindowsClient.v13;
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.Enums;
 using System.Dynamic;

@@ -8,13 +8,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using dravoBex.SDK.WindowsClient.Shared.Internal.Attributes;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
-using dravoBex.SDK.WindowsClient.Shared.Internal.Version;
 using Cosmolink.Scripting.SDKCore.Extensions;
 using Microsoft.Win32;
 using Serilog;
 using DataCollection = dravoBex.SDK.WindowsClient.v13.DataCollection;
-using Attachment = dravoBex.SDK.WindowsClient.v13.Attachment;
-using AttachmentDef = dravoBex.SDK.WindowsClient.v13.AttachmentDef;
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.Enums;
 
@@ -269,7 +266,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 
         public string GetContentsByName(string name)
         {
-            return this.InvokeFunction<string>((object)name, "GetContentsByName");
+            return this.InvokeFunction<string>(new object[] { name }, "GetContentsByName");
         }
 
         public object GetContentsValueByName(string fieldName)
@@ -594,7 +591,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 
         public EventFieldChange Item(long index)
         {
-            return this.InvokeFunction<EventFieldChange>((object)index, "Item");
+            return this.InvokeFunction<EventFieldChange>(new object[] { index }, "Item");
         }
 
         public new IEnumerator<EventFieldChange> GetEnumerator()

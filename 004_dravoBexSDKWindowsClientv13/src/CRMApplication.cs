@@ -1,9 +1,9 @@
-using Calvalor.Scripting.SDKCore;
-using Calvalor.Scripting.SDKCore.Enums;
-using Calvalor.Scripting.SDKCore.Extensions;
-using Calvalor.Scripting.SDKCore.COM;
-using Calvalor.Scripting.SDKCore.Interfaces;
-using Calvalor.Scripting.SDKCore.Helper;
+using Cosmolink.Scripting.SDKCore;
+using Cosmolink.Scripting.SDKCore.Enums;
+using Cosmolink.Scripting.SDKCore.Extensions;
+using Cosmolink.Scripting.SDKCore.COM;
+using Cosmolink.Scripting.SDKCore.Interfaces;
+using Cosmolink.Scripting.SDKCore.Helper;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
 using Microsoft.ClearScript.JavaScript;
 using Serilog;
@@ -16,6 +16,7 @@ using dravoBex.SDK.WindowsClient.Shared.SDK.Interfaces;
 using IProject = dravoBex.SDK.WindowsClient.Shared.SDK.Interfaces.IProject;
 using dravoBex.SDK.WindowsClient.Shared.Exceptions;
 using dravoBex.SDK.WindowsClient.Shared.Internal;
+using dravoBex.SDK.WindowsClient.v12;
 using Microsoft.Win32;
 
 namespace dravoBex.SDK.WindowsClient.v13;
@@ -370,7 +371,7 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
     internal CRMApplication InternalGetcRMByProcessID(UInt32 processId)
     {
         // weist der der Instanz die cRM.Application-cominstance zu
-        comInstance = InvokeFunction<object>(processId);
+        comInstance = InvokeFunction<object>(new object[] { processId }, "GetcRMByProcessID");
         SetInternalVersion(new CRMVersion(ProductVersion));
         return this;
     }
@@ -406,9 +407,9 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
 
     public string Decrypt(string input, string key) => InvokeFunction<string>(new object[] { input, key });
 
-    DialogResult ICRMApplication.DialogMessageBox(string message, string text, string title, MessageBoxButtons buttons, MessageBoxIcon icon, int parentHandle)
+    DialogResult ICRMApplication.DialogMessageBox(string message, string text, string title, MessageBoxButtons buttons, MessageBoxIcon icon, IntPtr parentHandle)
     {
-        return (DialogResult)DialogMessageBox(message + "\n" + text, title, (uint)buttons + (uint)icon, parentHandle);
+        return (DialogResult)DialogMessageBox(message + "\n" + text, title, (uint)buttons + (uint)icon, (int)parentHandle);
     }
     #endregion
 }

@@ -1,7 +1,7 @@
-using Calvalor.Scripting.SDKCore;
-using Calvalor.Scripting.SDKCore.Enums;
-using Calvalor.Scripting.SDKCore.COM;
-using Calvalor.Scripting.SDKCore.Interfaces;
+using Cosmolink.Scripting.SDKCore;
+using Cosmolink.Scripting.SDKCore.Enums;
+using Cosmolink.Scripting.SDKCore.COM;
+using Cosmolink.Scripting.SDKCore.Interfaces;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
 
 namespace dravoBex.SDK.WindowsClient.v13;

@@ -1,18 +1,8 @@
 using System;
-using dravoBex.SDK.WindowsClient.Shared.Progress;
-using dravoBex.SDK.WindowsClient.Shared;
-using dravoBex.SDK.WindowsClient.Shared.Basics;
-using dravoBex.SDK.WindowsClient.Shared.Integrations;
-using dravoBex.SDK.WindowsClient.Shared.SystemTables;
-using dravoBex.SDK.WindowsClient.Shared.Internal.Extensions;
-using dravoBex.SDK.WindowsClient.Shared.Internal.RemoteData;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
-using dravoBex.SDK.WindowsClient.Shared.Internal.String;
-using Calvalor.Scripting.SDKCore;
-using Calvalor.Scripting.SDKCore.Enums;
-using Calvalor.Scripting.SDKCore.Extensions;
-using Calvalor.Scripting.SDKCore.JSIntegration;
-using Calvalor.Scripting.SDKCore.Dynamic;
+using Cosmolink.Scripting.SDKCore;
+using Cosmolink.Scripting.SDKCore.Enums;
+using Cosmolink.Scripting.SDKCore.Extensions;
 
 // Disable warnings about XML comments which are obsolete or not available in the SDK documentation"
 #pragma warning disable SDK0005 // 1591, 1573, 1572

@@ -9,14 +9,14 @@
 using dravoBex.SDK.WindowsClient.Shared;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
 using dravoBex.SDK.WindowsClient.Shared.Internal.Attributes;
-using Calvalor.Scripting.SDKCore;
-using Calvalor.Scripting.SDKCore.COM;
-using Calvalor.Scripting.SDKCore.Enums;
-using Calvalor.Scripting.SDKCore.Extensions;
+using Cosmolink.Scripting.SDKCore;
+using Cosmolink.Scripting.SDKCore.COM;
+using Cosmolink.Scripting.SDKCore.Enums;
+using Cosmolink.Scripting.SDKCore.Extensions;
 
 namespace dravoBex.SDK.WindowsClient.v13
 {
-  [Calvalor.Scripting.SDKCore.SDKClass(null,null,SDKInitializationType.None,SDKAvailability.ClientWindowsOnly)]
+  [Cosmolink.Scripting.SDKCore.SDKClass(null,null,SDKInitializationType.None,SDKAvailability.ClientWindowsOnly)]
   public class EmailTool : COMInstanceObject
   {
     [SDKIgnore]

@@ -5,6 +5,8 @@
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.COM;
 using Cosmolink.Scripting.SDKCore.Enums;
+using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
+using dravoBex.SDK.WindowsClient.v13;
 
 namespace dravoBex.SDK.WindowsClient.v12.SqlShell
 {

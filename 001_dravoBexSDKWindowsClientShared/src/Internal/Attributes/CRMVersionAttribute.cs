@@ -17,7 +17,7 @@ namespace dravoBex.SDK.WindowsClient.Shared.Internal.Attributes
         /// The two overloads differ only in the description. Whatever SDKVersionAttribute does with
         /// causesException applies to all three classes alike.
         /// </summary>
-        public CRM11VersionAttribute(uint servicePack, bool causesException)
+        public CRM11VersionAttribute(uint servicePack, bool causesException = false)
             : base(new SDKVersion(11, servicePack), causesException) { }
 
         public CRM11VersionAttribute(uint servicePack, bool causesException, string description)
