@@ -18,6 +18,9 @@ internal static class LateBinder
             setter.SetValue(target, ChangeType(args[0], setter.PropertyType), null);
             return null;
         }
+        // IDispatch answers a method call on a property and a property read of a method alike.
+        if (kind == BindingFlags.InvokeMethod && args.Length == 0 && type.GetMethod(name, Type.EmptyTypes) == null && type.GetProperty(name) is { } property)
+            return property.GetValue(target, null);
         foreach (var method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
                      .Where(m => m.Name == name).OrderBy(m => m.GetParameters().Length))
         {
