@@ -37,6 +37,7 @@ public partial class Application
     public void Stop()
     {
         CurrentProject?.Dispose();
+        RemoveTempFiles();
         if (AppDomain.CurrentDomain.GetData(ProgID) == this) AppDomain.CurrentDomain.SetData(ProgID, null);
     }
 
