@@ -239,6 +239,9 @@ public class ToDo : COMInstanceObject {
 	public   bool Display(bool wait) {
 		return InvokeFunction<bool>(new object[] { wait }, "Display");
 	}
+	public   RecurrencePattern GetRecurrencePattern() {
+		return InvokeFunctionNoParamGetInstance<RecurrencePattern>("GetRecurrencePattern");
+	}
 	public   bool ExportAsICal(string savePath) {
 		return InvokeFunction<bool>(new object[] { savePath }, "ExportAsICal");
 	}

@@ -38,6 +38,8 @@ public class ScriptHost : IDisposable
         CRM = CRMApplication.GetInstanceByProcessId(Process.GetCurrentProcess().Id);
         Engine.AddHostObject("cRM", CRM);
         Engine.AddHostObject("console", new ScriptConsole(output));
+        Engine.AddHostObject("sqlShell", new dravoBex.SDK.WindowsClient.v12.SqlShell.SqlShell(Client.CurrentProject!.SqlShell, new Cosmolink.Scripting.SDKCore.COM.COMInstanceStore()));
+        Engine.AddHostObject("timeManager", new dravoBex.SDK.WindowsClient.v11.TimeManager(Client.CurrentProject!.TimeManager));
     }
 
     /// <summary>Runs a script and returns its last value.</summary>
