@@ -56,7 +56,7 @@ public class TimeManagerItems
 
     public TimeManagerItem? Item(long index) => NumberedList<TimeManagerItem>.At(Items(), index);
 
-    public TimeManagerItem? ItemByUniqueID(string uniqueId) => Items().FirstOrDefault(i => i.UniqueID == uniqueId);
+    public TimeManagerItem? ItemByUniqueID(string uniqueId) => Items().FirstOrDefault(i => string.Equals(i.UniqueID, uniqueId, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>A new item of the current user; it is stored on Save.</summary>
     public TimeManagerItem Add() => new(owner, new(StringComparer.OrdinalIgnoreCase)
