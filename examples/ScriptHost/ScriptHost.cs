@@ -38,6 +38,8 @@ public class ScriptHost : IDisposable
         CRM = CRMApplication.GetInstanceByProcessId(Process.GetCurrentProcess().Id);
         Engine.AddHostObject("cRM", CRM);
         Engine.AddHostObject("console", new ScriptConsole(output));
+        Engine.AddHostObject("docMngr", new dravoBex.SDK.WindowsClient.v12.DocMngr(Client.CurrentProject!.DocMngr));
+        Engine.AddHostObject("emailTool", new dravoBex.SDK.WindowsClient.v12.EmailTool(Client.CurrentProject!.EmailTool));
     }
 
     /// <summary>Runs a script and returns its last value.</summary>

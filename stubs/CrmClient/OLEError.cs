@@ -1,0 +1,54 @@
+// Part of the CRM client stand-in: the status of an automation object's last operation, as the
+// client's OLE error information gives it (LastError of the document manager, the email tool, …).
+using System.Runtime.InteropServices;
+
+namespace CrmClient;
+
+public class OLEError
+{
+    internal OLEError() { }
+
+    internal OLEError(Exception e)
+    {
+        ErrorCode = e.HResult;
+        ErrorAppendix = e.Data["Appendix"] as string ?? (e as FileNotFoundException)?.FileName ?? "";
+        ErrorText = e.Message;
+        // A Windows error wrapped in an HRESULT (facility 7) keeps the Windows error number.
+        NativeErrorCode = (e.HResult >> 16 & 0x1FFF) == 7 ? e.HResult & 0xFFFF : 0;
+    }
+
+    public long ErrorCode { get; }
+    public string ErrorText { get; } = "";
+    public string ErrorAppendix { get; } = "";
+    public long NativeErrorCode { get; }
+
+    /// <summary>"Not found" (HRESULT of ERROR_NOT_FOUND) for the thing of that id.</summary>
+    internal static COMException NotFound(string text, string id)
+    {
+        var e = new COMException(text, unchecked((int)0x80070490));
+        e.Data["Appendix"] = id;
+        return e;
+    }
+}
+
+/// <summary>An automation object that reports the failure of its last operation in LastError.</summary>
+public abstract class ErrorReporting
+{
+    public OLEError LastError { get; private set; } = new();
+
+    /// <summary>Runs the operation; a failure gives the fallback and is kept in LastError.</summary>
+    internal T Run<T>(Func<T> operation, T failed)
+    {
+        try
+        {
+            var result = operation();
+            LastError = new OLEError();
+            return result;
+        }
+        catch (Exception e) when (e is ExternalException or IOException or ArgumentException or UnauthorizedAccessException)
+        {
+            LastError = new OLEError(e);
+            return failed;
+        }
+    }
+}
