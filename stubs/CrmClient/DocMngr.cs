@@ -27,9 +27,9 @@ public class DocMngr(Project project) : ErrorReporting
         if (relation.ViewName != record.Config.Name)
             throw new ArgumentException($"Die Relation '{relation.Name}' gehört nicht zur Ansicht '{record.Config.Name}'.");
         if (record.Key == null) throw new ArgumentException("Der Datensatz ist noch nicht gespeichert.");
-        if (!File.Exists(file)) throw new FileNotFoundException($"Die Datei '{file}' wurde nicht gefunden.", file);
+        var content = File.ReadAllBytes(ExistingFile(file));
         var document = relation.NewRelatedRecord(record);
-        document.SetContentsValueByName(ContentField, File.ReadAllBytes(file));
+        document.SetContentsValueByName(ContentField, content);
         document.SetContentsValueByName(FileNameField, Path.GetFileName(file));
         document.SetContentsValueByName(DescriptionField, Description(file, docDescriptionConfig));
         document.Save();

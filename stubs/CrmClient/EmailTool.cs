@@ -15,7 +15,7 @@ public class EmailTool(Project project) : ErrorReporting
     public EmailToolMailing? CreateMailing(string mailingName, string mailingDescription)
         => Run(() => Described(new EmailToolMailing(this, null), mailingName, mailingDescription), null);
 
-    public EmailToolRecipientList? CreateRecipientList(string name, string description, string attributesStructureFileName = "")
+    public EmailToolRecipientList? CreateRecipientList(string name, string description, string attributesStructureFileName)
         => Run(() => Described(new EmailToolRecipientList(this, null, attributesStructureFileName), name, description), null);
 
     private static T Described<T>(T created, string name, string description) where T : EmailObject
@@ -27,7 +27,7 @@ public class EmailTool(Project project) : ErrorReporting
 
     public EmailToolMailing? GetMailing(string mailingId) => Run(() => new EmailToolMailing(this, mailingId), null);
 
-    public EmailToolRecipientList? GetRecipientList(string mailingListID, string attributesStructureFileName = "")
+    public EmailToolRecipientList? GetRecipientList(string mailingListID, string attributesStructureFileName)
         => Run(() => new EmailToolRecipientList(this, mailingListID, attributesStructureFileName), null);
 
     /// <summary>Adds the recipient list to the stored mailing; its other settings stay as they are.</summary>
@@ -80,8 +80,7 @@ public abstract class EmailObject : ErrorReporting
     {
         Tool = tool;
         this.kind = kind;
-        if (id != null && !Equals(tool.Project.Scalar("SELECT kind FROM sys_email_objects WHERE id = @p0", id), kind))
-            throw OLEError.NotFound($"{kind} '{id}' gibt es im Projekt nicht.", id);
+        if (id != null) MustExist(tool, kind, id);
         ID = id ?? Guid.NewGuid().ToString("B").ToUpperInvariant();
         Properties = tool.Properties(ID);
     }
@@ -108,10 +107,11 @@ public abstract class EmailObject : ErrorReporting
             project.Execute("INSERT INTO sys_email_properties (owner, name, value) VALUES (@p0, @p1, @p2)", ID, property.Key, property.Value);
     }
 
-    /// <summary>Throws when the object is not stored yet.</summary>
-    internal void MustExist()
+    /// <summary>Throws when no object of the kind is stored under the id.</summary>
+    internal static void MustExist(EmailTool tool, string kind, string id)
     {
-        if (!Exists) throw OLEError.NotFound($"{kind} '{ID}' ist noch nicht gespeichert.", ID);
+        if (!Equals(tool.Project.Scalar("SELECT kind FROM sys_email_objects WHERE id = @p0", id), kind))
+            throw OLEError.NotFound($"{kind} '{id}' gibt es im Projekt nicht.", id);
     }
 }
 
@@ -125,9 +125,7 @@ public class EmailToolRecipientList : EmailObject
     /// <summary>The attribute structure is the first line of the CSV file: the names of the fields kept per recipient.</summary>
     internal EmailToolRecipientList(EmailTool tool, string? id, string attributesStructureFileName) : base(tool, Kind, id)
     {
-        if (!string.IsNullOrEmpty(attributesStructureFileName) && !File.Exists(attributesStructureFileName))
-            throw new FileNotFoundException($"Die Datei '{attributesStructureFileName}' wurde nicht gefunden.", attributesStructureFileName);
-        attributes = Names(string.IsNullOrEmpty(attributesStructureFileName) ? "" : File.ReadLines(attributesStructureFileName).FirstOrDefault());
+        attributes = Names(string.IsNullOrEmpty(attributesStructureFileName) ? "" : File.ReadLines(ExistingFile(attributesStructureFileName)).FirstOrDefault());
     }
 
     private static string[] Names(string? list) => (list ?? "").Split([',', ';'], StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim()).ToArray();
@@ -191,7 +189,7 @@ public class EmailToolRecipientList : EmailObject
         => new(new Dictionary<string, object?> { ["Operation"] = operation, ["EMail"] = address, ["Status"] = status });
 
     /// <summary>Stores the list and carries out the queued operations; their results.</summary>
-    public DataCollection Save() => Run(() =>
+    public DataCollection? Save() => Run(() =>
     {
         Store();
         results = pending.Select(op =>
@@ -209,7 +207,7 @@ public class EmailToolRecipientList : EmailObject
         }).ToList();
         pending.Clear();
         return new DataCollection(results);
-    }, null)!;
+    }, null);
     #endregion
 
     #region Recipients
@@ -255,7 +253,7 @@ public class EmailToolMailing : EmailObject
     /// <summary>Adds a stored recipient list (an unknown id is an error).</summary>
     internal void Add(string recipientListId)
     {
-        _ = new EmailToolRecipientList(Tool, recipientListId, "");
+        MustExist(Tool, EmailToolRecipientList.Kind, recipientListId);
         if (!lists.Contains(recipientListId)) lists.Add(recipientListId);
     }
 
@@ -276,14 +274,14 @@ public class EmailToolMailing : EmailObject
     /// <summary>Shows the stored mailing in the client's window.</summary>
     public bool Display() => Run(() =>
     {
-        MustExist();
+        MustExist(Tool, Kind, ID);
         Tool.Project.App.Shown.Add($"Mailing: {GetProperty("Name")}");
         return true;
     }, false);
 
     public EmailToolMailingResults? GetResults() => Run(() =>
     {
-        MustExist();
+        MustExist(Tool, Kind, ID);
         return new EmailToolMailingResults(Tool.Project, ID);
     }, null);
 }

@@ -51,4 +51,8 @@ public abstract class ErrorReporting
             return failed;
         }
     }
+
+    /// <summary>The file's name; a missing file is an error.</summary>
+    internal static string ExistingFile(string file)
+        => File.Exists(file) ? file : throw new FileNotFoundException($"Die Datei '{file}' wurde nicht gefunden.", file);
 }

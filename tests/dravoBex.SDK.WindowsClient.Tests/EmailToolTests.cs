@@ -52,7 +52,7 @@ public class EmailToolTests : ClientTest
              rows(list.Save(), "Status"), list.AddRecord(adressen.NewRecord())].join("|");
             """);
         Assert.Equal("|1168|{0}|Mailing '{0}' gibt es im Projekt nicht.||Mailing '{0}' gibt es im Projekt nicht."
-                     + "|false|Empfängerliste '{1}' gibt es im Projekt nicht.||Mailing '" + Js("mailing.ID") + "' ist noch nicht gespeichert."
+                     + "|false|Empfängerliste '{1}' gibt es im Projekt nicht.||Mailing '" + Js("mailing.ID") + "' gibt es im Projekt nicht."
                      + "|AlreadyListed,OK,NotListed|0", result);
     }
 }
