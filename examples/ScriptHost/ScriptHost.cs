@@ -38,8 +38,19 @@ public class ScriptHost : IDisposable
         CRM = CRMApplication.GetInstanceByProcessId(Process.GetCurrentProcess().Id);
         Engine.AddHostObject("cRM", CRM);
         Engine.AddHostObject("console", new ScriptConsole(output));
-        Engine.AddHostObject("sqlShell", new dravoBex.SDK.WindowsClient.v12.SqlShell.SqlShell(Client.CurrentProject!.SqlShell, new Cosmolink.Scripting.SDKCore.COM.COMInstanceStore()));
-        Engine.AddHostObject("timeManager", new dravoBex.SDK.WindowsClient.v11.TimeManager(Client.CurrentProject!.TimeManager));
+        // What the runtime hands the scripts besides cRM: the v11/v12 wrappers of the client's objects.
+        var project = Client.CurrentProject!;
+        AddSdkObject("sqlShell", new dravoBex.SDK.WindowsClient.v12.SqlShell.SqlShell(project.SqlShell, new Cosmolink.Scripting.SDKCore.COM.COMInstanceStore()));
+        AddSdkObject("timeManager", new dravoBex.SDK.WindowsClient.v11.TimeManager(project.TimeManager));
+        AddSdkObject("docMngr", new dravoBex.SDK.WindowsClient.v12.DocMngr(project.DocMngr));
+        AddSdkObject("emailTool", new dravoBex.SDK.WindowsClient.v12.EmailTool(project.EmailTool));
+    }
+
+    /// <summary>Exposes an SDK object to the scripts, knowing the client's version as cRM does.</summary>
+    private void AddSdkObject(string name, dravoBex.SDK.WindowsClient.Shared.Internal.COM.COMInstanceObject sdkObject)
+    {
+        sdkObject.SetInternalVersion(CRM.InternalVersion!);
+        Engine.AddHostObject(name, sdkObject);
     }
 
     /// <summary>Runs a script and returns its last value.</summary>
