@@ -1,6 +1,7 @@
 // The script runtime's part, as the runtime that loads the SDK does it: it attaches to the client
 // running in this process and runs JavaScript with the client as `cRM`.
 using System.Diagnostics;
+using Cosmolink.Scripting.SDKCore.COM;
 using dravoBex.SDK.WindowsClient.v13;
 using Microsoft.ClearScript.V8;
 
@@ -43,6 +44,15 @@ public class ScriptHost : IDisposable
     /// <summary>Runs a script and returns its last value.</summary>
     public object Run(string code) => Engine.Evaluate(code);
 
+    /// <summary>Registers at the client an event script, run on each client event with the event as `cRMEvent`.</summary>
+    public void RegisterEventScript(string code) => Client.ScriptEvent += clientEvent =>
+    {
+        var crmEvent = new CRMEvent(clientEvent, new COMInstanceStore());
+        crmEvent.SetInternalVersion(CRM.InternalVersion!);
+        Engine.AddHostObject("cRMEvent", crmEvent);
+        Engine.Execute(code);
+    };
+
     public void Dispose()
     {
         Engine.Dispose();
@@ -51,16 +61,18 @@ public class ScriptHost : IDisposable
 
     public static int Main(string[] args)
     {
-        if (args.Length < 1)
+        var eventScript = args.Length == 3 && args[0] == "--event" ? args[1] : null;
+        if (args.Length != (eventScript == null ? 1 : 3))
         {
-            Console.Error.WriteLine("Aufruf: ScriptHost.exe <skript.js>");
+            Console.Error.WriteLine("Aufruf: ScriptHost.exe [--event <ereignis.js>] <skript.js>");
             return 2;
         }
         var workDir = Path.Combine(Path.GetTempPath(), "crm-scripthost-" + Guid.NewGuid().ToString("N"));
         try
         {
             using var host = new ScriptHost(workDir, Console.Out);
-            var result = host.Run(File.ReadAllText(args[0]));
+            if (eventScript != null) host.RegisterEventScript(File.ReadAllText(eventScript));
+            var result = host.Run(File.ReadAllText(args[args.Length - 1]));
             if (result is Task task) task.GetAwaiter().GetResult();
             return 0;
         }

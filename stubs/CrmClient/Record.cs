@@ -29,11 +29,17 @@ public partial class Record
     internal object? Value(string fieldName)
     {
         var field = Config.GetField(fieldName);
-        var value = Changes.TryGetValue(field.Name, out var changed) ? changed : Stored.TryGetValue(field.Name, out var s) ? s : null;
+        var value = Raw(field.Name);
         return value is string text && field.Type.StartsWith("DATE") && DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : value;
     }
 
-    public string GetContentsByName(string name) => Value(name) switch
+    /// <summary>The field's content as the table holds it, changed or stored.</summary>
+    private object? Raw(string name) => Changes.TryGetValue(name, out var changed) ? changed : Stored.TryGetValue(name, out var s) ? s : null;
+
+    public string GetContentsByName(string name) => Text(Value(name));
+
+    /// <summary>A content as text: a date as dd.MM.yyyy, a number in the invariant form, null as "".</summary>
+    internal static string Text(object? content) => content switch
     {
         null => "",
         DateTime date => date.ToString("dd.MM.yyyy" + (date.TimeOfDay == TimeSpan.Zero ? "" : " HH:mm:ss"), CultureInfo.InvariantCulture),
@@ -63,6 +69,7 @@ public partial class Record
     public bool Save()
     {
         if (Changes.Count == 0 && Key != null) return true;
+        if (LockedByOther || !RaiseSaving()) return false;
         var project = Config.Project;
         if (Key == null)
         {
@@ -88,7 +95,7 @@ public partial class Record
     /// <summary>Deletes the record from its table and its record set.</summary>
     public bool Delete()
     {
-        if (Key == null) return false;
+        if (Key == null || LockedByOther) return false;
         var deleted = Config.Project.Execute($"DELETE FROM {Config.Table} WHERE [{Config.PrimaryKeyFldName}] = @p0", Key) > 0;
         Owner?.Keys.Remove(Key);
         return deleted;

@@ -8,10 +8,15 @@ public partial class RecordSet
     internal List<object> Keys = [];
     internal int Position = -1;
 
+    /// <summary>The condition of the current selection and its values, for a re-query.</summary>
+    internal string Where = All;
+    internal object?[] Values = [];
+    internal const string All = "1 = 1";
+
     internal RecordSet(ViewConfig config)
     {
         Config = config;
-        Load("1 = 1");
+        Load(All);
     }
 
     /// <summary>Selects the records matching the WHERE clause (values bound as @p0, @p1, …).</summary>
@@ -19,12 +24,13 @@ public partial class RecordSet
     {
         Keys = Config.Project.Query($"SELECT [{Config.PrimaryKeyFldName}] AS pk FROM {Config.Table} WHERE {where} ORDER BY {OrderBy}", values)
             .Select(r => r["pk"]!).ToList();
+        (Where, Values) = (where, values);
         Position = Keys.Count > 0 ? 0 : -1;
         return Keys.Count > 0;
     }
 
-    /// <summary>The ORDER BY of the current sort order: the primary key.</summary>
-    internal virtual string OrderBy => $"[{Config.PrimaryKeyFldName}]";
+    /// <summary>The ORDER BY of the current sort order, the primary key last.</summary>
+    internal virtual string OrderBy => string.Join(", ", SortFields.Append(Config.PrimaryKeyFldName).Distinct().Select(f => $"[{f}]"));
 
     public string ViewName => Config.Name;
     public long RecCount => Keys.Count;
@@ -34,8 +40,8 @@ public partial class RecordSet
     public bool SetFilter(string filterContents, bool useCurrentQuery = false)
     {
         var parts = filterContents.Split(['='], 2);
-        if (parts.Length < 2) return Load("1 = 1");
-        return Load($"[{Config.GetField(parts[0].Trim()).Name}] = @p0", parts[1].Trim());
+        if (parts.Length < 2) return Select(All, [], useCurrentQuery);
+        return Select($"[{Config.GetField(parts[0].Trim()).Name}] = @p0", [parts[1].Trim()], useCurrentQuery);
     }
 
     public bool MoveFirst() => MoveTo(0);
