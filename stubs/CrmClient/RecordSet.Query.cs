@@ -93,7 +93,8 @@ public partial class RecordSet
         static string Reduce(string address)
             => Regex.Replace(Regex.Match(address, "<([^>]*)>") is { Success: true } m ? m.Groups[1].Value : address, "^mailto:", "", RegexOptions.IgnoreCase).Trim().ToLowerInvariant();
         var fields = MatchFields("EMail");
-        return SelectRows(r => fields.Any(f => reduceMail ? Reduce(Record.Text(r[f])) == Reduce(email) && Reduce(email) != "" : Record.Text(r[f]) == email), useCurrentQuery);
+        var wanted = reduceMail ? Reduce(email) : email;
+        return SelectRows(r => wanted != "" && fields.Any(f => (reduceMail ? Reduce(Record.Text(r[f])) : Record.Text(r[f])) == wanted), useCurrentQuery);
     }
 
     /// <summary>Selects the records with that number in a phone field, compared by digits ("+" as "00"); reduced, one may go on with more digits (an extension).</summary>
@@ -102,8 +103,8 @@ public partial class RecordSet
         static string Digits(string number) => Regex.Replace(Regex.Replace(number.Trim(), @"^\+", "00"), @"\D", "");
         var wanted = Digits(phoneNo);
         var fields = MatchFields("Phone");
-        return SelectRows(r => fields.Select(f => Digits(Record.Text(r[f]))).Any(d => d != "" && wanted != ""
-            && (d == wanted || reducePhoneNo && (d.StartsWith(wanted) || wanted.StartsWith(d)))), useCurrentQuery);
+        return SelectRows(r => wanted != "" && fields.Select(f => Digits(Record.Text(r[f])))
+            .Any(d => d == wanted || reducePhoneNo && d != "" && (d.StartsWith(wanted) || wanted.StartsWith(d))), useCurrentQuery);
     }
 
     /// <summary>Selects the other records whose match-key fields hold the given contents (empty ones not compared, case ignored).</summary>
