@@ -4,23 +4,16 @@ using System.Runtime.InteropServices;
 
 namespace CrmClient;
 
-public class OLEError
+public class OLEError(long errorCode = 0, string errorText = "", string errorAppendix = "", long nativeErrorCode = 0)
 {
-    internal OLEError() { }
+    // A Windows error wrapped in an HRESULT (facility 7) keeps the Windows error number.
+    internal OLEError(Exception e) : this(e.HResult, e.Message, e.Data["Appendix"] as string ?? (e as FileNotFoundException)?.FileName ?? "",
+        (e.HResult >> 16 & 0x1FFF) == 7 ? e.HResult & 0xFFFF : 0) { }
 
-    internal OLEError(Exception e)
-    {
-        ErrorCode = e.HResult;
-        ErrorAppendix = e.Data["Appendix"] as string ?? (e as FileNotFoundException)?.FileName ?? "";
-        ErrorText = e.Message;
-        // A Windows error wrapped in an HRESULT (facility 7) keeps the Windows error number.
-        NativeErrorCode = (e.HResult >> 16 & 0x1FFF) == 7 ? e.HResult & 0xFFFF : 0;
-    }
-
-    public long ErrorCode { get; }
-    public string ErrorText { get; } = "";
-    public string ErrorAppendix { get; } = "";
-    public long NativeErrorCode { get; }
+    public long ErrorCode => errorCode;
+    public string ErrorText => errorText;
+    public string ErrorAppendix => errorAppendix;
+    public long NativeErrorCode => nativeErrorCode;
 
     /// <summary>"Not found" (HRESULT of ERROR_NOT_FOUND) for the thing of that id.</summary>
     internal static COMException NotFound(string text, string id)

@@ -118,7 +118,7 @@ public partial class RecordSet
     }
 
     /// <summary>The aggregates ("SUM(Umsatz);COUNT(ID)", SQL as given) over the set's records, each by its expression.</summary>
-    public AggregationValues CalcAggregationValues(string aggregationColumnsExpression)
+    public DataItem CalcAggregationValues(string aggregationColumnsExpression)
         => new(Config.Project.Query($"SELECT {aggregationColumnsExpression.Replace(';', ',')} FROM {Config.Table} WHERE {InKeys(0, Keys.Count)}", [.. Keys])[0]);
 
     public RecordSet CreateCopy(object? cursorMode = null)
@@ -192,11 +192,4 @@ public partial class RecordSet
         return rows.Where(r => r.Any(c => c != "")).ToList();
     }
     #endregion
-}
-
-/// <summary>Aggregate values of a record set, each by its expression (the client's DataItem).</summary>
-public class AggregationValues(Dictionary<string, object?> values)
-{
-    public object? GetContentsValueByName(string fieldName) => values.TryGetValue(fieldName.Trim(), out var value)
-        ? value : throw new COMException($"Den Wert '{fieldName}' gibt es nicht.");
 }

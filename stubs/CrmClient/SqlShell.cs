@@ -16,7 +16,7 @@ public class SqlShell(Project project)
     public const int ErrorsInCommand = unchecked((int)0x80040E14);
 
     /// <summary>The error of the last command; all zero and empty after a command that succeeded.</summary>
-    public Error LastError { get; private set; } = new(0, "", "", 0);
+    public OLEError LastError { get; private set; } = new();
 
     /// <summary>Runs the command and returns the rows it changed; on a failure -1 and the error in LastError.
     /// The stand-in's SQL knows no XTRACEREL, so no XTRACEREL failure can arise.</summary>
@@ -26,7 +26,7 @@ public class SqlShell(Project project)
         {
             using var command = project.Command(sqlCommand);
             var rows = command.ExecuteNonQuery();
-            LastError = new(0, "", "", 0);
+            LastError = new();
             return rows;
         }
         catch (SqliteException e)
@@ -35,13 +35,5 @@ public class SqlShell(Project project)
             LastError = new(ErrorsInCommand, e.Message, lines.Length > 1 ? lines[1].Trim() : "", (long)e.ErrorCode);
             return -1;
         }
-    }
-
-    public class Error(long errorCode, string errorText, string errorAppendix, long nativeErrorCode)
-    {
-        public long ErrorCode => errorCode;
-        public string ErrorText => errorText;
-        public string ErrorAppendix => errorAppendix;
-        public long NativeErrorCode => nativeErrorCode;
     }
 }
