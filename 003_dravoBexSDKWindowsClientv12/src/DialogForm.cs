@@ -260,10 +260,10 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
     {
         Func<IScriptObject, Task> fct;
         // A ClearScript JavaScript object flagged as a function is called dynamically and its
-        // result awaited; any other object is called dynamically and a completed task is returned
-        // instead.
+        // result awaited when it is a task (an async function's promise); any other object is
+        // called dynamically and a completed task is returned instead.
         if (action is IJavaScriptObject javaScriptObject && javaScriptObject.Kind == JavaScriptObjectKind.Function)
-            fct = async arg => await ((dynamic)action)(arg);
+            fct = async arg => { if (((dynamic)action)(arg) is Task task) await task; };
         else
             fct = arg =>
             {

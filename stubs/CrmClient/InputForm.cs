@@ -1,0 +1,121 @@
+// Part of the CRM client stand-in: a view's input form. It shows the view's current record; its card
+// pages, containers, fields and web elements are laid out in the project's sys_formelements.
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace CrmClient;
+
+public partial class View
+{
+    private InputForm? inputForm;
+
+    /// <summary>The view's input form (one a view, whatever the mode).</summary>
+    public InputForm CurrentInputForm(long mode) => inputForm ??= new InputForm(this);
+}
+
+public class InputForm
+{
+    private readonly View view;
+    private readonly List<Dictionary<string, object?>> elements;
+    private Record? record;
+    private string? activeCardPage, focusedField;
+
+    internal InputForm(View view)
+    {
+        this.view = view;
+        elements = view.Project.Query("SELECT * FROM sys_formelements WHERE view = @p0 ORDER BY rowid", view.Name);
+        activeCardPage = elements.Select(e => e["cardpage"] as string).FirstOrDefault();
+    }
+
+    /// <summary>The record the form shows, with the changes made in the form until it is saved or updated.</summary>
+    private Record Record => record ??= view.CurrentRecord ?? throw new COMException($"Die Ansicht '{view.Name}' hat keinen aktuellen Datensatz.");
+
+    /// <summary>The form's element of that kind (field, webelement) and name, or null.</summary>
+    private Dictionary<string, object?>? Element(string kind, string name)
+        => elements.FirstOrDefault(e => (string?)e["kind"] == kind && string.Equals((string?)e["name"], name, StringComparison.OrdinalIgnoreCase));
+
+    public string ViewName => view.Name;
+
+    #region Contents of the current record
+    public string GetContentsByName(string name) => Record.GetContentsByName(name);
+    public object? GetContentsValueByName(string fieldName) => Record.GetContentsValueByName(fieldName);
+    public bool SetContentsByName(string name, string contents) => Record.SetContentsByName(name, contents);
+    public bool SetContentsValueByName(string fieldName, object? contents) => Record.SetContentsValueByName(fieldName, contents);
+    public string GetContentsByFormula(string formula) => ((dynamic)Record).GetContentsByFormula(formula);
+    public object? GetContentsValueByFormula(string formula) => ((dynamic)Record).GetContentsValueByFormula(formula);
+
+    public bool Save() => Record.Save();
+
+    /// <summary>Shows the view's current record anew, as stored (changes not saved are dropped).</summary>
+    public bool Update()
+    {
+        record = null;
+        return true;
+    }
+
+    public bool UpdateAllContainers() => Update();
+    #endregion
+
+    #region Layout
+    public ListContainers Containers => new(elements.Select(e => (string)e["container"]!).Distinct().ToList());
+    public ListWebElements WebElements => new(elements.Where(e => (string?)e["kind"] == "webelement").Select(e => (string)e["name"]!).ToList());
+
+    public bool ActivateCardPage(string cardPageTitle)
+    {
+        if (!elements.Any(e => (string?)e["cardpage"] == cardPageTitle)) return false;
+        activeCardPage = cardPageTitle;
+        return true;
+    }
+
+    /// <summary>Brings the card page with the field to the front; false when the form has no such field.</summary>
+    public bool ShowField(string fieldName) => Element("field", fieldName) is { } field && ActivateCardPage((string)field["cardpage"]!);
+
+    public bool SetFocusToField(string fieldName, long selectText)
+    {
+        if (!ShowField(fieldName)) return false;
+        focusedField = fieldName;
+        return true;
+    }
+    #endregion
+
+    /// <summary>The user picks one of the record set's records (by its primary key); null when cancelled.</summary>
+    public Record? DialogSelectRecordDropDown(RecordSet recordSet, IntPtr parentControlHandle = default, string profileName = "", bool allowUserDefinedSortOrder = false)
+    {
+        var records = recordSet.Keys.Select(key => new Record(recordSet.Config, key, recordSet)).ToList();
+        var app = view.Project.App;
+        app.Shown.Add($"SelectRecordDropDown|{recordSet.ViewName}|{records.Count}|{profileName}");
+        var picked = app.UserAnswers.Count > 0 ? app.UserAnswers.Dequeue() : PickWindow(records, Control.FromHandle(parentControlHandle));
+        return records.FirstOrDefault(r => Equals(r.Key?.ToString(), picked?.ToString()));
+    }
+
+    private static object? PickWindow(List<Record> records, IWin32Window? owner)
+    {
+        using var form = new Form { Text = "Datensatz auswählen", Width = 460, Height = 320, StartPosition = FormStartPosition.CenterParent };
+        var list = new ListBox { Dock = DockStyle.Fill };
+        list.Items.AddRange(records.Select(r => $"{r.Key}: {string.Join(", ", r.Stored.Values.OfType<string>().Skip(1).Take(3))}").ToArray<object>());
+        var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+        form.Controls.AddRange([list, ok]);
+        form.AcceptButton = ok;
+        return form.ShowDialog(owner) == DialogResult.OK && list.SelectedIndex >= 0 ? records[list.SelectedIndex].Key : null;
+    }
+}
+
+public class ListContainers(List<string> names)
+{
+    public Container? ItemByName(string name) => names.Contains(name) ? new Container(name) : null;
+}
+
+public class Container(string name)
+{
+    public string Name { get; } = name;
+}
+
+public class ListWebElements(List<string> ids)
+{
+    public WebElement? ItemByName(string webElementId) => ids.Contains(webElementId) ? new WebElement(webElementId) : null;
+}
+
+public class WebElement(string id)
+{
+    public string ID { get; } = id;
+}
