@@ -18,21 +18,15 @@ public class InputForm
     private readonly View view;
     private readonly List<Dictionary<string, object?>> elements;
     private Record? record;
-    private string? activeCardPage, focusedField;
 
     internal InputForm(View view)
     {
         this.view = view;
         elements = view.Project.Query("SELECT * FROM sys_formelements WHERE view = @p0 ORDER BY rowid", view.Name);
-        activeCardPage = elements.Select(e => e["cardpage"] as string).FirstOrDefault();
     }
 
     /// <summary>The record the form shows, with the changes made in the form until it is saved or updated.</summary>
     private Record Record => record ??= view.CurrentRecord ?? throw new COMException($"Die Ansicht '{view.Name}' hat keinen aktuellen Datensatz.");
-
-    /// <summary>The form's element of that kind (field, webelement) and name, or null.</summary>
-    private Dictionary<string, object?>? Element(string kind, string name)
-        => elements.FirstOrDefault(e => (string?)e["kind"] == kind && string.Equals((string?)e["name"], name, StringComparison.OrdinalIgnoreCase));
 
     public string ViewName => view.Name;
 
@@ -60,22 +54,14 @@ public class InputForm
     public ListContainers Containers => new(elements.Select(e => (string)e["container"]!).Distinct().ToList());
     public ListWebElements WebElements => new(elements.Where(e => (string?)e["kind"] == "webelement").Select(e => (string)e["name"]!).ToList());
 
-    public bool ActivateCardPage(string cardPageTitle)
-    {
-        if (!elements.Any(e => (string?)e["cardpage"] == cardPageTitle)) return false;
-        activeCardPage = cardPageTitle;
-        return true;
-    }
+    /// <summary>Whether the form has a card page of that title.</summary>
+    public bool ActivateCardPage(string cardPageTitle) => elements.Any(e => (string?)e["cardpage"] == cardPageTitle);
 
-    /// <summary>Brings the card page with the field to the front; false when the form has no such field.</summary>
-    public bool ShowField(string fieldName) => Element("field", fieldName) is { } field && ActivateCardPage((string)field["cardpage"]!);
+    /// <summary>Whether the form lays out the field.</summary>
+    public bool ShowField(string fieldName)
+        => elements.Any(e => (string?)e["kind"] == "field" && string.Equals((string?)e["name"], fieldName, StringComparison.OrdinalIgnoreCase));
 
-    public bool SetFocusToField(string fieldName, long selectText)
-    {
-        if (!ShowField(fieldName)) return false;
-        focusedField = fieldName;
-        return true;
-    }
+    public bool SetFocusToField(string fieldName, long selectText) => ShowField(fieldName);
     #endregion
 
     /// <summary>The user picks one of the record set's records (by its primary key); null when cancelled.</summary>
