@@ -35,8 +35,8 @@ public class InputForm
     public object? GetContentsValueByName(string fieldName) => Record.GetContentsValueByName(fieldName);
     public bool SetContentsByName(string name, string contents) => Record.SetContentsByName(name, contents);
     public bool SetContentsValueByName(string fieldName, object? contents) => Record.SetContentsValueByName(fieldName, contents);
-    public string GetContentsByFormula(string formula) => ((dynamic)Record).GetContentsByFormula(formula);
-    public object? GetContentsValueByFormula(string formula) => ((dynamic)Record).GetContentsValueByFormula(formula);
+    public string GetContentsByFormula(string formula) => Record.GetContentsByFormula(formula);
+    public object? GetContentsValueByFormula(string formula) => Record.GetContentsValueByFormula(formula);
 
     public bool Save() => Record.Save();
 
