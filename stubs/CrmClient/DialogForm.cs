@@ -194,14 +194,17 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
         var thread = new Thread(() =>
         {
             using var form = CreateWindow();
-            form.Shown += (_, _) => shown.Set();
+            form.Shown += (_, _) =>
+            {
+                window = form;
+                shown.Set();
+            };
             form.FormClosed += (_, _) =>
             {
                 window = null;
                 lock (running) running.ForEach(t => t.Dispose());
                 closed.Set();
             };
-            window = form;
             System.Windows.Forms.Application.Run(form);
         });
         thread.IsBackground = true;

@@ -1,3 +1,4 @@
+using Cosmolink.Scripting.SDKCore;
 using dravoBex.SDK.WindowsClient.Shared.Internal;
 using Xunit;
 
@@ -36,5 +37,17 @@ public class CRMVersionTests
         Assert.Equal("Die Methode 'Tu' wird erst ab Version '13.000' unterstützt. Aktuelle Version '12.005'", method.Message);
         Assert.Contains("Eigenschaft 'Lies' kann erst ab Version '12.006' abgefragt", Assert.Throws<NotSupportedException>(() => v.GuardPropertyGet(12, 6, "Lies")).Message);
         Assert.Contains("Eigenschaft 'Schreib' kann erst ab Version '13.001' gesetzt", Assert.Throws<NotSupportedException>(() => v.GuardPropertySet(13, 1, "Schreib")).Message);
+    }
+
+    [Fact]
+    public void Version_attributes_mark_members_with_their_major_version_and_service_pack()
+    {
+        SDKVersionAttribute Marked(Type type, string member) => (SDKVersionAttribute)type.GetMethod(member)!.GetCustomAttributes(typeof(SDKVersionAttribute), false).Single();
+        var status = Marked(typeof(v13.EmailToolRecipientList), "GetRecipientStatus");
+        var option = Marked(typeof(v13.EmailTool), "SetOption");
+        Assert.Equal(("11.003", true), (status.Version.ToString(), status.CausesException));
+        Assert.Equal(("11.005", false), (option.Version.ToString(), option.CausesException));
+        Assert.Equal("12.003", new Shared.Internal.Attributes.CRM12VersionAttribute(3, true).Version.ToString());
+        Assert.Equal("13.000", new Shared.Internal.Attributes.CRM13VersionAttribute(0, false, "neu").Version.ToString());
     }
 }
