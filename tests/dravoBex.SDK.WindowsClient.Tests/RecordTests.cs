@@ -59,9 +59,11 @@ public class RecordTests : ClientTest
             var contacts = fresh("Kontakte", "ID=K3");
             var out = [a1.GetRelationalRecordSet("AdressenKontakte").RecCount, contacts.RelationalAppend("AdressenKontakte")];
             out.push(contacts.CurrentRecord.GetContentsByName("AdressID"), a1.GetRelationalRecordSet("AdressenKontakte").RecCount);
+            var relation = cRM.CurrentProject.ViewConfigs.ItemByName("Adressen").Relations.ItemByName("AdressenKontakte");
+            out.push(contacts.RelationalAppendDirect(relation, "A2"), contacts.CurrentRecord.GetContentsByName("AdressID"), a1.GetRelationalRecordSet("AdressenKontakte").RecCount);
             out.join("|");
             """);
-        Assert.Equal("2|true|A1|3", result);
+        Assert.Equal("2|true|A1|3|true|A2|2", result);
         Assert.Contains("gehört nicht zur Ansicht 'Kontakte'", Assert.Throws<ScriptEngineException>(
             () => Js("fresh('Kontakte').CurrentRecord.GetRelationalRecordSet('AdressenKontakte')")).Message);
         Assert.Contains("führt nicht zur Ansicht 'Adressen'", Assert.Throws<ScriptEngineException>(
