@@ -21,7 +21,7 @@ public class ClientEvent : IDispatch
         Record1 = record;
         Record2 = stored;
         RecordSet = record.Owner;
-        View = project.ActiveViews.Views.FirstOrDefault(v => v.CurrentRecordSet == record.Owner);
+        View = project.ActiveViews.Items.FirstOrDefault(v => v.CurrentRecordSet == record.Owner);
         ChangedFields = new ListEventFieldChange(changes);
     }
 
@@ -40,13 +40,7 @@ public class ClientEvent : IDispatch
     public ListEventFieldChange ChangedFields { get; }
 }
 
-public class ListEventFieldChange(List<EventFieldChange> changes)
-{
-    public long Count => changes.Count;
-
-    /// <summary>The change at the position, counted from 1.</summary>
-    public EventFieldChange? Item(long index) => index >= 1 && index <= changes.Count ? changes[(int)index - 1] : null;
-}
+public class ListEventFieldChange(List<EventFieldChange> changes) : NumberedList<EventFieldChange>(changes);
 
 public class EventFieldChange(string fieldname, string contentOld, string contentNew)
 {

@@ -17,6 +17,12 @@ public class NumberedList<T>(List<T> items) where T : class
     protected T? ItemNamed(string name, Func<T, string> nameOf)
         => Items.FirstOrDefault(i => string.Equals(nameOf(i), name, StringComparison.OrdinalIgnoreCase));
 
+    protected bool Append(T item)
+    {
+        Items.Add(item);
+        return true;
+    }
+
     protected bool RemoveAt(long index)
     {
         if (At(Items, index) == null) return false;

@@ -273,22 +273,14 @@ public class RecurrencePattern(TimeManagerItem item)
 
 public class Attendees(List<string> names) : NumberedList<string>(names)
 {
-    public bool Add(string name)
-    {
-        Items.Add(name);
-        return true;
-    }
+    public bool Add(string name) => Append(name);
 
     public bool Remove(long index) => RemoveAt(index);
 }
 
 public class Categories(List<Category> categories) : NumberedList<Category>(categories)
 {
-    public bool Add(string name)
-    {
-        Items.Add(new(name));
-        return true;
-    }
+    public bool Add(string name) => Append(new(name));
 
     public Category? ItemByName(string name) => ItemNamed(name, c => c.Name);
 
@@ -302,11 +294,7 @@ public class Category(string name)
 
 public class Links(List<Link> links) : NumberedList<Link>(links)
 {
-    public bool Add(Link link)
-    {
-        Items.Add(link);
-        return true;
-    }
+    public bool Add(Link link) => Append(link);
 
     public Link NewLink() => new();
 

@@ -39,7 +39,7 @@ public partial class View
 
     public bool Activate()
     {
-        if (!Project.ActiveViews.Views.Contains(this)) return false;
+        if (!Project.ActiveViews.Items.Contains(this)) return false;
         Project.ActiveViews.ActiveView = this;
         return true;
     }
@@ -47,17 +47,10 @@ public partial class View
     public void Close() => Project.ActiveViews.Close(this);
 }
 
-public partial class ListViews
+public class ListViews() : NumberedList<View>([])
 {
-    internal readonly List<View> Views = [];
-
-    public int Count => Views.Count;
-
-    /// <summary>The view at the position, counted from 1.</summary>
-    public View? Item(long index) => index >= 1 && index <= Views.Count ? Views[(int)index - 1] : null;
-
-    public View? ItemByName(string viewName) => Views.FirstOrDefault(v => v.Name == viewName);
-    public View? ItemByTagID(string tagId) => Views.FirstOrDefault(v => v.TagID == tagId);
+    public View? ItemByName(string viewName) => Items.FirstOrDefault(v => v.Name == viewName);
+    public View? ItemByTagID(string tagId) => Items.FirstOrDefault(v => v.TagID == tagId);
 
     public View? ActiveView { get; internal set; }
 
@@ -67,8 +60,8 @@ public partial class ListViews
     /// <summary>Closes the view; the last one opened becomes active when it was.</summary>
     internal bool Close(View? view)
     {
-        if (view == null || !Views.Remove(view)) return false;
-        if (ActiveView == view) ActiveView = Views.LastOrDefault();
+        if (view == null || !Items.Remove(view)) return false;
+        if (ActiveView == view) ActiveView = Items.LastOrDefault();
         return true;
     }
 }
@@ -81,7 +74,7 @@ public partial class Project
     public View OpenNewViewByName(string viewName, string initialFilter = "")
     {
         var view = new View(this, GetViewConfig(viewName), initialFilter);
-        ActiveViews.Views.Add(view);
+        ActiveViews.Items.Add(view);
         return ActiveViews.ActiveView = view;
     }
 
