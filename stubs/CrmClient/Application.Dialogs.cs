@@ -9,7 +9,7 @@ namespace CrmClient;
 public partial class Application
 {
     /// <summary>Records the dialog in <see cref="Shown"/> and returns the queued answer or the window's.</summary>
-    private T AskUser<T>(string dialog, string title, string text, object? details, IntPtr parentHandle, Func<IWin32Window?, object?> window)
+    internal T AskUser<T>(string dialog, string title, string text, object? details, IntPtr parentHandle, Func<IWin32Window?, object?> window)
     {
         Shown.Add($"{dialog}|{title}|{text}|{details}" + (parentHandle == IntPtr.Zero ? "" : $"|{parentHandle}"));
         var answer = UserAnswers.Count > 0 ? UserAnswers.Dequeue() : window(Control.FromHandle(parentHandle));
@@ -17,7 +17,7 @@ public partial class Application
     }
 
     /// <summary>A plain modal form with the prompt, one input control, OK and Cancel; null when cancelled.</summary>
-    private static string? InputWindow(IWin32Window? owner, string title, string prompt, Control input, Func<string> value)
+    internal static string? InputWindow(IWin32Window? owner, string title, string prompt, Control input, Func<string> value)
     {
         using var form = new Form { Text = title, Width = 460, Height = 320, StartPosition = FormStartPosition.CenterParent };
         var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
@@ -41,14 +41,16 @@ public partial class Application
     }
 
     #region Message boxes
+    /// <summary>A message box of the style's buttons and icon; its answer as a number.</summary>
+    private static Func<IWin32Window?, object?> MessageWindow(string message, string title, uint style)
+        => owner => MessageBox.Show(owner, message, title, (MessageBoxButtons)(style & 0xF), (MessageBoxIcon)(style & 0xF0));
+
     /// <summary>style: buttons in the low four bits, icon in the next four, as MessageBoxButtons/-Icon; the answer is the DialogResult.</summary>
     public int DialogMessageBox(string message, string title, uint style, IntPtr parentHandle = default)
-        => AskUser<int>("MessageBox", title, message, style, parentHandle,
-            owner => MessageBox.Show(owner, message, title, (MessageBoxButtons)(style & 0xF), (MessageBoxIcon)(style & 0xF0)));
+        => AskUser<int>("MessageBox", title, message, style, parentHandle, MessageWindow(message, title, style));
 
     public int DialogMessageBoxAuto(string message, string title, uint style, string autoMessageId, IntPtr parentHandle = default)
-        => AskUser<int>("MessageBoxAuto", title, message, $"{style} {autoMessageId}", parentHandle,
-            owner => MessageBox.Show(owner, message, title, (MessageBoxButtons)(style & 0xF), (MessageBoxIcon)(style & 0xF0)));
+        => AskUser<int>("MessageBoxAuto", title, message, $"{style} {autoMessageId}", parentHandle, MessageWindow(message, title, style));
 
     /// <summary>choices: tab-separated; the answer is the number of the chosen one (1…n), 0 when cancelled.</summary>
     public int DialogChoiceMessageBox(string message, string title, string choices, uint icon, bool enableCancel, IntPtr parentHandle = default)

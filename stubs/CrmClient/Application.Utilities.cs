@@ -194,7 +194,7 @@ public partial class Application
         var attachments = files.Split([';'], StringSplitOptions.RemoveEmptyEntries).Select(f => f.Trim()).ToList();
         if (attachments.Any(f => !File.Exists(f))) return false;
         if (showDialog != 0 && AskUser<int>("SendMail", subject, content, address, IntPtr.Zero,
-                owner => System.Windows.Forms.MessageBox.Show(owner, content, subject, System.Windows.Forms.MessageBoxButtons.OKCancel)) != 1)
+                MessageWindow(content, subject, (uint)System.Windows.Forms.MessageBoxButtons.OKCancel)) != 1)
             return false;
         using var mail = new MailMessage("crm@localhost", address.Replace(';', ','), subject, content);
         attachments.ForEach(f => mail.Attachments.Add(new Attachment(f)));

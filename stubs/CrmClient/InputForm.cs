@@ -68,21 +68,13 @@ public class InputForm
     public Record? DialogSelectRecordDropDown(RecordSet recordSet, IntPtr parentControlHandle = default, string profileName = "", bool allowUserDefinedSortOrder = false)
     {
         var records = recordSet.Keys.Select(key => new Record(recordSet.Config, key, recordSet)).ToList();
-        var app = view.Project.App;
-        app.Shown.Add($"SelectRecordDropDown|{recordSet.ViewName}|{records.Count}|{profileName}");
-        var picked = app.UserAnswers.Count > 0 ? app.UserAnswers.Dequeue() : PickWindow(records, Control.FromHandle(parentControlHandle));
-        return records.FirstOrDefault(r => Equals(r.Key?.ToString(), picked?.ToString()));
-    }
-
-    private static object? PickWindow(List<Record> records, IWin32Window? owner)
-    {
-        using var form = new Form { Text = "Datensatz auswählen", Width = 460, Height = 320, StartPosition = FormStartPosition.CenterParent };
-        var list = new ListBox { Dock = DockStyle.Fill };
-        list.Items.AddRange(records.Select(r => $"{r.Key}: {string.Join(", ", r.Stored.Values.OfType<string>().Skip(1).Take(3))}").ToArray<object>());
-        var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-        form.Controls.AddRange([list, ok]);
-        form.AcceptButton = ok;
-        return form.ShowDialog(owner) == DialogResult.OK && list.SelectedIndex >= 0 ? records[list.SelectedIndex].Key : null;
+        var picked = view.Project.App.AskUser<string?>("SelectRecordDropDown", recordSet.ViewName, records.Count.ToString(), profileName, parentControlHandle, owner =>
+        {
+            var list = new ListBox();
+            list.Items.AddRange(records.Select(r => $"{r.Key}: {string.Join(", ", r.Stored.Values.OfType<string>().Skip(1).Take(3))}").ToArray<object>());
+            return Application.InputWindow(owner, "Datensatz auswählen", "", list, () => list.SelectedIndex >= 0 ? records[list.SelectedIndex].Key?.ToString() ?? "" : "");
+        });
+        return records.FirstOrDefault(r => Equals(r.Key?.ToString(), picked));
     }
 }
 
