@@ -13,11 +13,8 @@ public partial class RecordSet
     internal object?[] Values = [];
     internal const string All = "1 = 1";
 
-    internal RecordSet(ViewConfig config)
-    {
-        Config = config;
-        Load(All);
-    }
+    /// <summary>A record set of the view; it selects its records with the first Load.</summary>
+    internal RecordSet(ViewConfig config) => Config = config;
 
     /// <summary>Selects the records matching the WHERE clause (values bound as @p0, @p1, …).</summary>
     internal bool Load(string where, params object?[] values)
@@ -30,7 +27,7 @@ public partial class RecordSet
     }
 
     /// <summary>The ORDER BY of the current sort order, the primary key last.</summary>
-    internal virtual string OrderBy => string.Join(", ", SortFields.Append(Config.PrimaryKeyFldName).Distinct().Select(f => $"[{f}]"));
+    internal string OrderBy => string.Join(", ", SortFields.Append(Config.PrimaryKeyFldName).Distinct().Select(f => $"[{f}]"));
 
     public string ViewName => Config.Name;
     public long RecCount => Keys.Count;

@@ -46,7 +46,7 @@ public partial class ViewConfig
     public RecordSet CreateRecordSet(string initialOptions = "", object? cursorMode = null)
     {
         var recordSet = new RecordSet(this);
-        if (!string.IsNullOrEmpty(initialOptions)) recordSet.SetFilter(initialOptions);
+        recordSet.SetFilter(initialOptions ?? "");
         return recordSet;
     }
 }
