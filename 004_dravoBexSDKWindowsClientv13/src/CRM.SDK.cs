@@ -261,7 +261,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 
         public object GetContentsValueByFormula(string formula)
         {
-            return this.InvokeFunction<string>(new object[] { formula }, "GetContentsValueByFormula").ToJsCompatibleObject();
+            return this.InvokeFunction<object>(new object[] { formula }, "GetContentsValueByFormula").ToJsCompatibleObject();
         }
 
         public string GetContentsByName(string name)

@@ -57,13 +57,14 @@ public class ScriptHost : IDisposable
     /// <summary>Runs a script and returns its last value.</summary>
     public object Run(string code) => Engine.Evaluate(code);
 
-    /// <summary>Registers at the client an event script, run on each client event with the event as `cRMEvent`.</summary>
+    /// <summary>Registers at the client an event script, run on each client event with the event as `cRMEvent`, in a
+    /// function scope of its own: only what it assigns undeclared reaches the globals.</summary>
     public void RegisterEventScript(string code) => Client.ScriptEvent += clientEvent =>
     {
         var crmEvent = new CRMEvent(clientEvent, new COMInstanceStore());
         crmEvent.SetInternalVersion(CRM.InternalVersion!);
         Engine.AddHostObject("cRMEvent", crmEvent);
-        Engine.Execute(code);
+        Engine.Execute("(function () {\n" + code + "\n})();");
     };
 
     public void Dispose()

@@ -156,7 +156,8 @@ public partial class Application
     /// <summary>The global configuration files live in the Config folder of the (server) program directory.</summary>
     public bool FetchGlobalConfigFile(string srcFilePath, string dstFilePath) => CopyFile(Path.Combine(ServerAppDir, "Config", srcFilePath), dstFilePath);
 
-    public bool StoreGlobalConfigFile(string srcFilePath, string dstFilePath) => CopyFile(srcFilePath, Path.Combine(ServerAppDir, "Config", Path.GetFileName(dstFilePath)));
+    public bool StoreGlobalConfigFile(string srcFilePath, string dstFilePath)
+        => Path.GetFileName(dstFilePath) is { Length: > 0 } name && CopyFile(srcFilePath, Path.Combine(ServerAppDir, "Config", name));
 
     /// <summary>Debug output goes to DebugOutput.log in the program directory.</summary>
     public void DebugOutput(string output) => File.AppendAllText(Path.Combine(AppDir, "DebugOutput.log"), output + Environment.NewLine);
@@ -187,12 +188,12 @@ public partial class Application
 
     /// <summary>
     /// Writes the mail (addresses and files separated by ';') as an .eml file into the Mail folder of the
-    /// program directory; with showDialog the user confirms it first. False when a file is missing or not sent.
+    /// program directory; with showDialog the user confirms it first. False when the address is empty, a file is missing or not sent.
     /// </summary>
     public bool SendMail(string address, string subject, string content, string files, long showDialog)
     {
         var attachments = files.Split([';'], StringSplitOptions.RemoveEmptyEntries).Select(f => f.Trim()).ToList();
-        if (attachments.Any(f => !File.Exists(f))) return false;
+        if (address.Trim().Length == 0 || attachments.Any(f => !File.Exists(f))) return false;
         if (showDialog != 0 && AskUser<int>("SendMail", subject, content, address, IntPtr.Zero,
                 MessageWindow(content, subject, (uint)System.Windows.Forms.MessageBoxButtons.OKCancel)) != 1)
             return false;

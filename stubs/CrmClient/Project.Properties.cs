@@ -39,7 +39,8 @@ public partial class Project
     public bool FetchConfigFile(string srcFilePath, string destFilePath) => Application.CopyFile(Path.Combine(ProjectDir, "Config", srcFilePath), destFilePath);
 
     /// <summary>Copies a file into the project's Config folder under the given file name.</summary>
-    public bool StoreConfigFile(string filePath, string localFilePath) => Application.CopyFile(filePath, Path.Combine(ProjectDir, "Config", Path.GetFileName(localFilePath)));
+    public bool StoreConfigFile(string filePath, string localFilePath)
+        => Path.GetFileName(localFilePath) is { Length: > 0 } name && Application.CopyFile(filePath, Path.Combine(ProjectDir, "Config", name));
 
     /// <summary>The connection's login, encrypted with the given key (as Encrypt does), after "DBAuthenticationInfo=".</summary>
     public string DBAuthenticationInfo(string lzKey)

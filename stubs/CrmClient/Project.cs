@@ -42,15 +42,18 @@ public partial class Project : IDisposable
             throw new COMException($"Die Anmeldung von '{user}' ist fehlgeschlagen: Benutzer oder Kennwort falsch.");
         }
         project.OnOpen();
+        project.OpenNewViewByName(project.ViewConfigs.Item(1)!.Name);
         return project;
     }
 
     /// <summary>Work that other parts of the client do when a project opens.</summary>
     partial void OnOpen();
 
-    /// <summary>Closes the project.</summary>
+    /// <summary>Closes the project with its views: the main view, opened at login (the first view), and the others.</summary>
     public void Dispose()
     {
+        ActiveViews.Items.Clear();
+        ActiveViews.ActiveView = null;
         Connection?.Dispose();
         Connection = null;
         if (App.CurrentProject == this) App.CurrentProject = null;

@@ -65,7 +65,7 @@ public partial class Record
 
     public bool SetContentsByName(string fieldName, string contents) => SetContentsValueByName(fieldName, contents);
 
-    /// <summary>Writes the changes: an UPDATE of the stored record, or an INSERT with a new key.</summary>
+    /// <summary>Writes the changes: an UPDATE of the stored record (taking on a changed key), or an INSERT with a new key.</summary>
     public bool Save()
     {
         if (Changes.Count == 0 && Key != null) return true;
@@ -86,17 +86,20 @@ public partial class Record
             var names = Changes.Keys.ToList();
             project.Execute($"UPDATE {Config.Table} SET {string.Join(", ", names.Select((n, i) => $"[{n}] = @p{i}"))} WHERE [{Config.PrimaryKeyFldName}] = @p{names.Count}",
                 names.Select(n => Changes[n]).Append(Key).ToArray());
+            var newKey = Changes.TryGetValue(Config.PrimaryKeyFldName, out var changed) ? changed! : Key;
+            if (Owner != null && Owner.Keys.IndexOf(Key) is var i and >= 0) Owner.Keys[i] = newKey;
+            Key = newKey;
         }
         Changes.Clear();
         stored = null;
         return true;
     }
 
-    /// <summary>Deletes the record from its table and its record set.</summary>
+    /// <summary>Deletes the record (and the records related through relations that cascade on delete) from its table and its record set.</summary>
     public bool Delete()
     {
         if (Key == null || LockedByOther) return false;
-        var deleted = Config.Project.Execute($"DELETE FROM {Config.Table} WHERE [{Config.PrimaryKeyFldName}] = @p0", Key) > 0;
+        var deleted = new RecordSet(Config).DeleteKeys([Key]) > 0;
         Owner?.Keys.Remove(Key);
         return deleted;
     }

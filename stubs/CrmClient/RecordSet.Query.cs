@@ -83,7 +83,7 @@ public partial class RecordSet
         return SelectKeys(keys, useCurrentQuery);
     }
 
-    /// <summary>The view's fields of a kind (EMail, Phone, DupeCheck) as sys_matchfields lists them.</summary>
+    /// <summary>The view's fields of a kind (EMail, Phone) as sys_matchfields lists them.</summary>
     private List<string> MatchFields(string kind) => Config.Project.Query("SELECT field FROM sys_matchfields WHERE view = @p0 AND kind = @p1 ORDER BY idx", Config.Name, kind)
         .Select(r => Config.GetField((string)r["field"]!).Name).ToList();
 
@@ -107,12 +107,13 @@ public partial class RecordSet
             .Any(d => d == wanted || reducePhoneNo && d != "" && (d.StartsWith(wanted) || wanted.StartsWith(d))), useCurrentQuery);
     }
 
-    /// <summary>Selects the other records whose match-key fields hold the given contents (empty ones not compared, case ignored).</summary>
+    /// <summary>Selects the other records whose match-key fields (the view's DupeCheckCriteria) hold the given contents (empty ones not compared, case ignored).</summary>
     public bool FindRecordByDupeCheckCriteria(string recordId, string fieldContent1, string fieldContent2 = "", string fieldContent3 = "", string fieldContent4 = "",
         string fieldContent5 = "", string fieldContent6 = "", string fieldContent7 = "", string fieldContent8 = "", bool useCurrentQuery = false)
     {
         string[] contents = [fieldContent1, fieldContent2, fieldContent3, fieldContent4, fieldContent5, fieldContent6, fieldContent7, fieldContent8];
-        var given = MatchFields("DupeCheck").Select((field, i) => (field, content: contents[i]?.Trim() ?? "")).Where(g => g.content != "").ToList();
+        var given = Config.DupeCheckCriteria.Split([','], StringSplitOptions.RemoveEmptyEntries).Select(f => Config.GetField(f.Trim()).Name)
+            .Select((field, i) => (field, content: contents[i]?.Trim() ?? "")).Where(g => g.content != "").ToList();
         return given.Count > 0 && SelectRows(r => Record.Text(r[Config.PrimaryKeyFldName]) != recordId
             && given.All(g => string.Equals(Record.Text(r[g.field]).Trim(), g.content, StringComparison.OrdinalIgnoreCase)), useCurrentQuery);
     }
@@ -130,9 +131,21 @@ public partial class RecordSet
 
     public bool DeleteAllRecords()
     {
-        Config.Project.Execute($"DELETE FROM {Config.Table} WHERE {InKeys(0, Keys.Count)}", [.. Keys]);
+        DeleteKeys(Keys);
         Requery();
         return true;
+    }
+
+    /// <summary>Deletes the view's records of these keys, first the records related to them through relations that cascade on delete.</summary>
+    internal int DeleteKeys(List<object> keys)
+    {
+        foreach (var relation in Config.Relations.Items.Where(r => r.CascadeOnDelete))
+        {
+            var related = new RecordSet(Config.Project.GetViewConfig(relation.ForeignViewName));
+            related.Load($"[{relation.ForeignViewFieldName}] IN (SELECT [{relation.FieldName}] FROM {Config.Table} WHERE {InKeys(0, keys.Count)})", [.. keys]);
+            related.DeleteKeys(related.Keys);
+        }
+        return Config.Project.Execute($"DELETE FROM {Config.Table} WHERE {InKeys(0, keys.Count)}", [.. keys]);
     }
 
     #region Export and import ("CSV:<path>": ';'-separated, a header of field names, texts quoted)

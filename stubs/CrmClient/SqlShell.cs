@@ -29,10 +29,10 @@ public class SqlShell(Project project)
             LastError = new();
             return rows;
         }
-        catch (SqliteException e)
+        catch (Exception e) when (e is SqliteException or ArgumentException)
         {
             var lines = e.Message.Split(['\n'], 2);
-            LastError = new(ErrorsInCommand, e.Message, lines.Length > 1 ? lines[1].Trim() : "", (long)e.ErrorCode);
+            LastError = new(ErrorsInCommand, e.Message, lines.Length > 1 ? lines[1].Trim() : "", (long?)(e as SqliteException)?.ErrorCode ?? 0);
             return -1;
         }
     }

@@ -3,8 +3,7 @@ CREATE TABLE sys_filters (view TEXT NOT NULL, name TEXT NOT NULL, filter TEXT NO
 INSERT INTO sys_filters VALUES ('Adressen', 'Deutschland', 'Land=DE'), ('Adressen', 'Österreich', 'Land=AT');
 
 CREATE TABLE sys_matchfields (view TEXT NOT NULL, kind TEXT NOT NULL, idx INTEGER NOT NULL, field TEXT NOT NULL, PRIMARY KEY (view, kind, idx));
-INSERT INTO sys_matchfields VALUES ('Adressen', 'EMail', 1, 'EMail'), ('Adressen', 'Phone', 1, 'Telefon'),
-  ('Adressen', 'DupeCheck', 1, 'Name'), ('Adressen', 'DupeCheck', 2, 'PLZ');
+INSERT INTO sys_matchfields VALUES ('Adressen', 'EMail', 1, 'EMail'), ('Adressen', 'Phone', 1, 'Telefon');
 
 CREATE TABLE sys_favorites (user TEXT NOT NULL, view TEXT NOT NULL, recordkey TEXT NOT NULL, PRIMARY KEY (user, view, recordkey));
 CREATE TABLE sys_history (user TEXT NOT NULL, view TEXT NOT NULL, recordkey TEXT NOT NULL, visited TEXT NOT NULL);
