@@ -72,7 +72,7 @@ public class ClientApplicationTests : ClientTest
         File.WriteAllLines(Path.Combine(Client.AppDir, "Resources", "de", "Texte.txt"), ["Gruss=Hallo %1, willkommen in %2!"]);
         var attachment = Path.Combine(WorkDir, "Anlage.txt");
         File.WriteAllText(attachment, "Anlage");
-        Assert.Equal("true|Geheimnis äöü|true|true|Hallo & Welt\nZeile\nEnde|a &lt; b<br>c|true|true|Wert|def|Hallo Anna, willkommen in CRM!|true|false|true|false|true|dbhost|2", Js($@"
+        Assert.Equal("true|Geheimnis äöü|true|true|Hallo & Welt\nZeile\nEnde|a &lt; b<br>c|true|true|Wert|def|Hallo Anna, willkommen in CRM!|true|false|true|false|false|false|true|dbhost|2", Js($@"
             var enc = cRM.Encrypt('Geheimnis äöü', 'schlüssel'), guid = cRM.CreateGUID(), d = new Date(2024, 6, 1, 12, 30), u = cRM.ConvertLocalToUTCDateTime(d);
             cRM.SetIniProfileString('Sektion', 'Name', 'Wert', 'test.ini');
             cRM.PerformanceCounterCreate('Zähler'); cRM.PerformanceCounterHit('Zähler'); cRM.PerformanceCounterHit('Zähler', 'zwei');
@@ -84,6 +84,7 @@ public class ClientApplicationTests : ClientTest
              cRM.GetIniProfileString('Sektion', 'Name', 'def', 'test.ini'), cRM.GetIniProfileString('Sektion', 'Fehlt', 'def', 'test.ini'),
              cRM.GetMessageText('Texte.txt', 'Gruss', 'Anna', 'CRM'), cRM.InvokeMenu(4711, true), cRM.InvokeMenu(0, true),
              cRM.SendMail('a@example.org;b@example.org', 'Betreff', 'Inhalt', '{attachment}', 0), cRM.SendMail('a@example.org', 'x', 'y', '/fehlt.txt', 0),
+             cRM.SendMail(' ', 'x', 'y', '', 0), cRM.StoreGlobalConfigFile('{attachment}', ''),
              cRM.StoreGlobalConfigFile('{attachment}', 'global.cfg') && cRM.FetchGlobalConfigFile('global.cfg', '{WorkDir}/zurück.cfg'),
              cRM.DBServerName, cRM.DBSystemType].join('|')"));
         Assert.Equal("Anlage", File.ReadAllText(Path.Combine(WorkDir, "zurück.cfg")));

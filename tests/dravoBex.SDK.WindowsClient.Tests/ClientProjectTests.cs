@@ -11,11 +11,12 @@ public class ClientProjectTests : ClientTest
     [Fact]
     public void J6_login_opens_the_project_and_Dispose_closes_it()
     {
-        Assert.Equal($"Beispiel|Beispielprojekt|{{6F1C2A4E-0B7D-4C58-9E21-3A5D7B9C0E11}}|{WorkDir}|{ProjectFile}|Beispiel|bernd|4|bernd|true", Js($@"
+        Assert.Equal($"Beispiel|Beispielprojekt|{{6F1C2A4E-0B7D-4C58-9E21-3A5D7B9C0E11}}|{WorkDir}|{ProjectFile}|Beispiel|bernd|4|bernd|true|1|0", Js($@"
             var p = cRM.Login('{ProjectFile}', 'bernd', 'bernd1');
             var facts = [p.Name, p.Title, p.ID, p.ProjectDir, p.FilePath, p.DatabaseName, p.CurrentUser, p.DBSystemType, cRM.CurrentProject.CurrentUser];
+            var views = p.ActiveViews, open = views.Count;
             p.Dispose();
-            facts.concat(cRM.CurrentProject === null).join('|')"));
+            facts.concat(cRM.CurrentProject === null, open, views.Count).join('|')"));
         Assert.Null(Client.CurrentProject);
     }
 
@@ -34,14 +35,14 @@ public class ClientProjectTests : ClientTest
         Directory.CreateDirectory(Path.Combine(WorkDir, "Resources"));
         File.WriteAllLines(Path.Combine(WorkDir, "Resources", "Meldungen.txt"), ["Gruss = Hallo %1 im Projekt %2"]);
         File.WriteAllText(Path.Combine(WorkDir, "ein.cfg"), "Inhalt");
-        Assert.Equal("DE|blau|1|std|weg|true|true|false|Hallo Anna im Projekt Beispiel||true|true|false|Server=dbhost;Database=Beispiel;User=sa;Password=pw;WindowsAuth=False|DE|-|-", Js($@"
+        Assert.Equal("DE|blau|1|std|weg|true|true|false|Hallo Anna im Projekt Beispiel||true|true|false|false|Server=dbhost;Database=Beispiel;User=sa;Password=pw;WindowsAuth=False|DE|-|-", Js($@"
             var p = cRM.CurrentProject, dir = '{WorkDir}';
             p.SetGlobalProperty('Land', 'DE'); p.SetUserProperty('Farbe', 'blau'); p.SetSessionProperty('Schritt', '1');
             var r = [p.GetGlobalProperty('land', '-'), p.GetUserProperty('Farbe', '-'), p.GetSessionProperty('Schritt', '-'), p.GetGlobalProperty('Fehlt', 'std')];
             p.RemoveSessionProperty('Schritt');
             r.push(p.GetSessionProperty('Schritt', 'weg'), p.IsValueBlacklisted('Spam@Example.com'), p.IsValueBlacklisted('x@wegwerf.example'), p.IsValueBlacklisted('anna@example.org'),
                 p.GetMessageText('Meldungen.txt', 'Gruss', 'Anna', p.Name), p.GetMessageText('', 'Fehlt'),
-                p.StoreConfigFile(dir + '/ein.cfg', 'projekt.cfg'), p.FetchConfigFile('projekt.cfg', dir + '/aus.cfg'), p.FetchConfigFile('fehlt.cfg', dir + '/aus.cfg'));
+                p.StoreConfigFile(dir + '/ein.cfg', 'projekt.cfg'), p.FetchConfigFile('projekt.cfg', dir + '/aus.cfg'), p.FetchConfigFile('fehlt.cfg', dir + '/aus.cfg'), p.StoreConfigFile(dir + '/ein.cfg', ''));
             cRM.SetDBConnectInfo('dbhost', 'sa', 'pw', false, 4);
             var info = p.DBAuthenticationInfo('schlüssel');
             r.push(info.indexOf('DBAuthenticationInfo=') == 0 ? cRM.Decrypt(info.substring(21), 'schlüssel') : info);

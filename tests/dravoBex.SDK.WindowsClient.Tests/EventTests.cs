@@ -24,9 +24,9 @@ public class EventTests : ClientTest
             var cancelled = rec.Save();
             var added = p.ActiveViews.Item(1).Config.CreateRecordSet().NewRecord(); added.SetContentsByName("Ort", "Ulm"); added.Save();
             var stored = p.OpenNewViewByName("Adressen", "ID=A1").CurrentRecord;
-            [saved, cancelled, stored.GetContentsByName("Ort"), stored.GetContentsByName("PLZ"), stored.GetContentsByName("Notiz")].concat(seen).join("|");
+            [saved, cancelled, stored.GetContentsByName("Ort"), stored.GetContentsByName("PLZ"), stored.GetContentsByName("Notiz"), typeof e].concat(seen).join("|");
             """);
-        Assert.Equal("true|false|Augsburg|86150|geprüft|2 Ort:München>Augsburg,PLZ:80331>86150 München Adressen Adressen Beispiel"
+        Assert.Equal("true|false|Augsburg|86150|geprüft|undefined|2 Ort:München>Augsburg,PLZ:80331>86150 München Adressen Adressen Beispiel"
             + "|1 Ort:Augsburg>Nirgendwo Augsburg Adressen Adressen Beispiel|1 Ort:>Ulm neu - Adressen Beispiel", result);
     }
 }

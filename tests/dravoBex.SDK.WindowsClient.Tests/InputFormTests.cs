@@ -22,9 +22,10 @@ public class InputFormTests : ClientTest
              form.WebElements.ItemByName("Karte").ID, form.WebElements.ItemByName("Fehlt") === null,
              form.ActivateCardPage("Notizen"), form.ActivateCardPage("Fehlt"),
              form.ShowField("Umsatz"), form.ShowField("Bild"), form.SetFocusToField("EMail", 1),
-             picked.GetContentsByName("Betreff"), form.GetContentsByFormula("[Vorname] || ' ' || [Ort]")].join("|")
+             picked.GetContentsByName("Betreff"), form.GetContentsByFormula("[Vorname] || ' ' || [Ort]"),
+             form.GetContentsValueByFormula("[Umsatz] * 2") === 25001].join("|")
             """);
-        Assert.Equal("Adressen|Müller GmbH|12500.5|true|Augsburg|Kommunikation|true|Karte|true|true|false|true|false|true|Auftrag|Max Augsburg", result);
+        Assert.Equal("Adressen|Müller GmbH|12500.5|true|Augsburg|Kommunikation|true|Karte|true|true|false|true|false|true|Auftrag|Max Augsburg|true", result);
         Assert.Contains("SelectRecordDropDown|Kontakte|3|", Client.Shown);
         Assert.Equal("München", Stored("Ort"));
         Assert.True((bool)Js("form.Save()"));

@@ -33,13 +33,13 @@ public class RecordSetTests : ClientTest
     public void Finds_by_email_phone_and_match_keys_exactly_or_reduced()
     {
         var result = Js(Open + """
-            var dupe = rs.NewRecord(); dupe.SetContentsByName("Name", "Müller"); dupe.SetContentsByName("PLZ", "80331"); dupe.Save();
+            var dupe = rs.NewRecord(); dupe.SetContentsByName("Firma", "Müller GmbH"); dupe.SetContentsByName("PLZ", "80331"); dupe.Save();
             var id = dupe.GetContentsByName("ID");
             [rs.FindRecordByEmail("Max@Mueller.example", false), rs.FindRecordByEmail("Max M. <mailto:Max@Mueller.example>", true), ids(),
              rs.FindRecordByPhoneNumber("0049 30 987654", false), ids(), rs.FindRecordByPhoneNumber("+49 30 987654-12", false),
              rs.FindRecordByPhoneNumber("+49 30 987654-12", true), ids(),
-             rs.FindRecordByDupeCheckCriteria(id, "MÜLLER ", "80331"), ids(), rs.FindRecordByDupeCheckCriteria(id, "Müller", "10115"),
-             rs.FindRecordByDupeCheckCriteria("A1", "Müller", ""), ids() == id, rs.FindRecordByDupeCheckCriteria("", "", "")].join("|");
+             rs.FindRecordByDupeCheckCriteria(id, "MÜLLER GMBH ", "80331"), ids(), rs.FindRecordByDupeCheckCriteria(id, "Müller GmbH", "10115"),
+             rs.FindRecordByDupeCheckCriteria("A1", "Müller GmbH", ""), ids() == id, rs.FindRecordByDupeCheckCriteria("", "", "")].join("|");
             """);
         Assert.Equal("false|true|A1|true|A2|false|true|A2|true|A1|false|true|true|false", result);
     }

@@ -31,10 +31,10 @@ public class RecordTests : ClientTest
                 fresh("Adressen").SetFilterDirectSQL("SELECT ID FROM Adressen WHERE (SELECT COUNT(*) FROM sys_favorites WHERE recordkey = ID AND user = 'admin') = 1"
                     + " AND (SELECT COUNT(*) FROM sys_history WHERE recordkey = ID AND user = 'admin') = 1"));
             var de = fresh("Adressen", "Land=DE");
-            out.push(again.Delete(), de.DeleteAllRecords(), fresh("Adressen").RecCount, fresh("Adressen", "ID=" + id).RecCount);
+            out.push(again.Delete(), de.DeleteAllRecords(), fresh("Adressen").RecCount, fresh("Adressen", "ID=" + id).RecCount, fresh("Kontakte").RecCount);
             out.join("|");
             """);
-        Assert.Equal("true|true|Neu & Co|99.5|17.05.1990|Neu|Neu & Co: 199.0||true|false|true|true|true|true|true|true|1|0", result);
+        Assert.Equal("true|true|Neu & Co|99.5|17.05.1990|Neu|Neu & Co: 199.0||true|false|true|true|true|true|true|true|1|0|0", result);
         Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(picture + ".out"));
     }
 
@@ -61,9 +61,12 @@ public class RecordTests : ClientTest
             out.push(contacts.CurrentRecord.GetContentsByName("AdressID"), a1.GetRelationalRecordSet("AdressenKontakte").RecCount);
             var relation = cRM.CurrentProject.ViewConfigs.ItemByName("Adressen").Relations.ItemByName("AdressenKontakte");
             out.push(contacts.RelationalAppendDirect(relation, "A2"), contacts.CurrentRecord.GetContentsByName("AdressID"), a1.GetRelationalRecordSet("AdressenKontakte").RecCount);
+            var k3 = contacts.CurrentRecord; k3.SetContentsByName("ID", "K9");
+            out.push(k3.Save(), k3.GetContentsByName("AdressID"), contacts.CurrentRecord.GetContentsByName("ID"),
+                fresh("Adressen", "ID=A2").CurrentRecord.Delete(), fresh("Kontakte").RecCount);
             out.join("|");
             """);
-        Assert.Equal("2|true|A1|3|true|A2|2", result);
+        Assert.Equal("2|true|A1|3|true|A2|2|true|A2|K9|true|2", result);
         Assert.Contains("gehört nicht zur Ansicht 'Kontakte'", Assert.Throws<ScriptEngineException>(
             () => Js("fresh('Kontakte').CurrentRecord.GetRelationalRecordSet('AdressenKontakte')")).Message);
         Assert.Contains("führt nicht zur Ansicht 'Adressen'", Assert.Throws<ScriptEngineException>(

@@ -28,5 +28,6 @@ public class SqlShellTests : ClientTest
             var rows = sqlShell.ExecuteCommandRaw("INSERT INTO sys_groups VALUES ('Einkauf')"), e = sqlShell.LastError;
             [rows, e.ErrorCode, e.ErrorText, e.ErrorAppendix].join('|')
             """));
+        Assert.Equal("-1|-2147217900|true", Js("[sqlShell.ExecuteCommandRaw(' '), sqlShell.LastError.ErrorCode, sqlShell.LastError.ErrorText != ''].join('|')"));
     }
 }

@@ -9,6 +9,7 @@ public class ViewTests : ClientTest
     {
         var result = Js("""
             var p = cRM.CurrentProject, views = p.ActiveViews;
+            var main = [views.Count, views.ActiveView.Name, views.Item(1).FilterActive]; views.CloseActiveView();
             var a = p.OpenNewViewByName("Adressen", "Land=DE"), k = p.OpenNewViewByName("Kontakte");
             var out = [a.Name, a.TagID, a.RecCount, a.FilterActive, a.FilterRecCount, k.FilterActive, views.Count, views.ActiveView.Name,
                 views.ItemByTagID("ADR").CurrentRecord.GetContentsByName("ID"), views.Item(2).Name, views.ItemByName("Dokumente") == null];
@@ -21,9 +22,9 @@ public class ViewTests : ClientTest
             out.push(k.Activate(), views.ActiveView.Name, views.CloseActiveView(), views.ActiveView.Name, views.CloseView(5));
             a.Close();
             out.push(views.Count, views.ActiveView == null, a.Activate());
-            out.join("|");
+            out.concat(main).join("|");
             """);
         Assert.Equal("Adressen|ADR|3|true|2|false|2|Kontakte|A1|Kontakte|true|Adressen+Kontakte|2|Adressen|2|"
-            + "2|A3|3|true|4|true|Kontakte|true|Adressen|false|0|true|false", result);
+            + "2|A3|3|true|4|true|Kontakte|true|Adressen|false|0|true|false|1|Adressen|false", result);
     }
 }
