@@ -84,7 +84,7 @@ public partial class RecordSet
     }
 
     /// <summary>The view's fields of a kind (EMail, Phone, DupeCheck) as sys_matchfields lists them.</summary>
-    private List<string> MatchFields(string kind) => Config.Project.Query("SELECT field FROM sys_matchfields WHERE view = @p0 AND kind = @p1 ORDER BY idx", Config.Name, kind)
+    internal List<string> MatchFields(string kind) => Config.Project.Query("SELECT field FROM sys_matchfields WHERE view = @p0 AND kind = @p1 ORDER BY idx", Config.Name, kind)
         .Select(r => Config.GetField((string)r["field"]!).Name).ToList();
 
     /// <summary>Selects the records with that address in an email field; reduced: compared without case, spaces, "mailto:" and display name.</summary>

@@ -1,0 +1,78 @@
+// Part of the CRM client stand-in: mail from records and record sets, and references to records. The
+// client's mail program can't be had: each mail goes out as Application.SendMail writes it. A mail
+// template is a print template (Print.cs) whose first line is the subject and the rest the message text.
+// A record's address is the first filled e-mail field of its view (sys_matchfields, as FindRecordByEmail
+// reads it); a record reference is the tab-separated form of a to-do's Link.
+namespace CrmClient;
+
+public partial class Application
+{
+    /// <summary>SendMail; false for an empty address.</summary>
+    internal bool Mail(string address, string subject, string content, string files, bool showDialog)
+        => address.Trim() != "" && SendMail(address, subject, content, files, showDialog ? 1 : 0);
+}
+
+public partial class Record
+{
+    private Application App => Config.Project.App;
+
+    private string EMailAddress => new RecordSet(Config).MatchFields("EMail").Select(GetContentsByName).FirstOrDefault(a => a != "") ?? "";
+
+    /// <summary>The filled template mailed to the record's address; false when the template is missing or the address empty.</summary>
+    internal bool MailTemplate(string templatePath, string files, bool showDialog)
+    {
+        if (Project.ReadTemplate(templatePath) is not { } template) return false;
+        var lines = Fill(template).Split(['\n'], 2);
+        return App.Mail(EMailAddress, lines[0].TrimEnd('\r'), lines.Length > 1 ? lines[1] : "", files, showDialog);
+    }
+
+    public bool SendSingleMail(string templatePath, string files = "") => MailTemplate(templatePath, files, false);
+
+    public bool SendSingleMailDialog(string templatePath, string files = "") => MailTemplate(templatePath, files, true);
+
+    /// <summary>files: separated by ',' (or ';').</summary>
+    public bool SendMailDirect(string eMailAddress, string subject, string contents, string files)
+        => App.Mail(eMailAddress, subject, contents, files.Replace(',', ';'), false);
+
+    /// <summary>The view's alias and the record's first filled text field (else its key); "" for a new record.</summary>
+    public string GetRecordRefDescription() => Key == null ? "" : $"{Config.Alias}: " + (Config.Fields
+        .Where(f => f.Type.Contains("CHAR") && f.Name != Config.PrimaryKeyFldName).Select(f => GetContentsByName(f.Name)).FirstOrDefault(t => t != "") ?? Text(Key));
+
+    /// <summary>Project, view family, view, key field, key and description, tab-separated.</summary>
+    private string RecordRef => string.Join("\t", Config.Project.Name, Config.FamilyName, Config.Name, Config.PrimaryKeyFldName, Text(Key), GetRecordRefDescription());
+
+    public bool SaveRecordRef(string fileName)
+    {
+        if (Key == null) return false;
+        File.WriteAllText(fileName, RecordRef);
+        return true;
+    }
+
+    /// <summary>The content followed by a line with the record's reference.</summary>
+    public bool SendRecordRef(string emailAddress, string subject, string content)
+        => Key != null && App.Mail(emailAddress, subject, content + "\n" + RecordRef, "", false);
+}
+
+public partial class RecordSet
+{
+    /// <summary>
+    /// The template filled and mailed for each record; the keys of the records not sent go into the error
+    /// tag file, those sent into the other (when named), one a line (".txt" added to a name without an
+    /// extension). True when all were sent; false without the template.
+    /// </summary>
+    public bool SendBulkMail(string templatePath, string errorTagFilePath, bool silent = true, string tagFileRecordsSuccessfullySent = "",
+        string attachmentFiles = "", bool showDialog = false)
+    {
+        if (!File.Exists(templatePath)) return false;
+        var sent = Printed(false).ToLookup(r => r.MailTemplate(templatePath, attachmentFiles, showDialog), r => Record.Text(r.Key));
+        static void Tag(string path, IEnumerable<string> keys) => File.WriteAllLines(Path.HasExtension(path) ? path : path + ".txt", keys);
+        Tag(errorTagFilePath, sent[false]);
+        if (tagFileRecordsSuccessfullySent != "") Tag(tagFileRecordsSuccessfullySent, sent[true]);
+        return !sent[false].Any();
+    }
+
+    public bool SendMailDialog(string address, string subject, string contents, string files = "") => Config.Project.App.Mail(address, subject, contents, files, true);
+
+    /// <summary>The older name of SendMailDialog; showDialog is ignored.</summary>
+    public bool SendMAPIMail(string address, string subject, string contents, string files, long showDialog) => SendMailDialog(address, subject, contents, files);
+}
