@@ -8,14 +8,12 @@ namespace CrmClient;
 public partial class Application
 {
     /// <summary>SendMail; false for an empty address.</summary>
-    internal bool Mail(string address, string subject, string content, string files, bool showDialog)
+    internal bool MailTo(string address, string subject, string content, string files, bool showDialog)
         => address.Trim() != "" && SendMail(address, subject, content, files, showDialog ? 1 : 0);
 }
 
 public partial class Record
 {
-    private Application App => Config.Project.App;
-
     private string EMailAddress => new RecordSet(Config).MatchFields("EMail").Select(GetContentsByName).FirstOrDefault(a => a != "") ?? "";
 
     /// <summary>The filled template mailed to the record's address; false when the template is missing or the address empty.</summary>
@@ -23,7 +21,7 @@ public partial class Record
     {
         if (Project.ReadTemplate(templatePath) is not { } template) return false;
         var lines = Fill(template).Split(['\n'], 2);
-        return App.Mail(EMailAddress, lines[0].TrimEnd('\r'), lines.Length > 1 ? lines[1] : "", files, showDialog);
+        return Config.Project.App.MailTo(EMailAddress, lines[0].TrimEnd('\r'), lines.Length > 1 ? lines[1] : "", files, showDialog);
     }
 
     public bool SendSingleMail(string templatePath, string files = "") => MailTemplate(templatePath, files, false);
@@ -32,7 +30,7 @@ public partial class Record
 
     /// <summary>files: separated by ',' (or ';').</summary>
     public bool SendMailDirect(string eMailAddress, string subject, string contents, string files)
-        => App.Mail(eMailAddress, subject, contents, files.Replace(',', ';'), false);
+        => Config.Project.App.MailTo(eMailAddress, subject, contents, files.Replace(',', ';'), false);
 
     /// <summary>The view's alias and the record's first filled text field (else its key); "" for a new record.</summary>
     public string GetRecordRefDescription() => Key == null ? "" : $"{Config.Alias}: " + (Config.Fields
@@ -50,7 +48,7 @@ public partial class Record
 
     /// <summary>The content followed by a line with the record's reference.</summary>
     public bool SendRecordRef(string emailAddress, string subject, string content)
-        => Key != null && App.Mail(emailAddress, subject, content + "\n" + RecordRef, "", false);
+        => Key != null && Config.Project.App.MailTo(emailAddress, subject, content + "\n" + RecordRef, "", false);
 }
 
 public partial class RecordSet
@@ -71,7 +69,7 @@ public partial class RecordSet
         return !sent[false].Any();
     }
 
-    public bool SendMailDialog(string address, string subject, string contents, string files = "") => Config.Project.App.Mail(address, subject, contents, files, true);
+    public bool SendMailDialog(string address, string subject, string contents, string files = "") => Config.Project.App.MailTo(address, subject, contents, files, true);
 
     /// <summary>The older name of SendMailDialog; showDialog is ignored.</summary>
     public bool SendMAPIMail(string address, string subject, string contents, string files, long showDialog) => SendMailDialog(address, subject, contents, files);
