@@ -29,7 +29,7 @@ public partial class Application
         return form.ShowDialog(owner) == DialogResult.OK ? value() : null;
     }
 
-    private static string TextWindow(IWin32Window? owner, string title, string prompt, string defaultValue, bool multiline, int maxLength)
+    internal static string TextWindow(IWin32Window? owner, string title, string prompt, string defaultValue, bool multiline, int maxLength)
     {
         var box = new TextBox { Text = defaultValue, Multiline = multiline, ScrollBars = multiline ? ScrollBars.Both : ScrollBars.None, MaxLength = maxLength > 0 ? maxLength : 32767 };
         return InputWindow(owner, title, prompt, box, () => box.Text) ?? "";

@@ -229,9 +229,36 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
         closed.Wait();
     }
 
-    public void Close()
+    public void Close() => OnWindow(form => form.Close());
+
+    /// <summary>Runs the action on the shown window's thread; nothing while no window is shown.</summary>
+    private void OnWindow(Action<Form> action)
     {
-        if (window is { } form) form.Invoke(new Action(form.Close));
+        if (window is { } form) form.Invoke(new Action(() => action(form)));
+    }
+
+    /// <summary>Builds the window's fields and buttons anew from the definitions.</summary>
+    public void Layout() => OnWindow(form =>
+    {
+        form.Controls.Clear();
+        AddControls(form);
+    });
+
+    public void SetForeground() => OnWindow(form => form.Activate());
+
+    /// <summary>Shows the variables' contents in their controls.</summary>
+    public void Update() => OnWindow(_ => variables.ForEach(v => v.Control?.Text = v.Value));
+
+    /// <summary>0 when the variable exists (its control focused, its text selected if asked), 1 otherwise.</summary>
+    public int SetFocusToField(string name, bool selectText)
+    {
+        if (Find(name) is not { } variable) return 1;
+        OnWindow(_ =>
+        {
+            variable.Control?.Focus();
+            if (selectText) (variable.Control as TextBoxBase)?.SelectAll();
+        });
+        return 0;
     }
 
     private Form CreateWindow()
@@ -244,6 +271,12 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
         if (WidthInPixel > 0) form.Width = WidthInPixel;
         if (HeightInPixel > 0) form.Height = HeightInPixel;
         if (File.Exists(IconPath)) form.Icon = new Icon(IconPath);
+        AddControls(form);
+        return form;
+    }
+
+    private void AddControls(Form form)
+    {
         var fields = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill, AutoSize = true };
         foreach (var variable in variables) fields.Controls.AddRange([new Label { Text = variable.Name, AutoSize = true }, variable.CreateControl()]);
         var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
@@ -257,7 +290,6 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
             buttons.Controls.Add(button);
         }
         form.Controls.AddRange([fields, buttons]);
-        return form;
     }
     #endregion
 }

@@ -12,6 +12,9 @@ public class EmailTool(Project project) : ErrorReporting
     internal readonly Project Project = project;
     private readonly Dictionary<string, string> options = new(StringComparer.OrdinalIgnoreCase);
 
+    /// <summary>The connected mail system: the stand-in's own (nothing is sent), with the client's title and version.</summary>
+    public string Name => $"{Project.App.AppTitle} Mail {Project.App.ProductVersion >> 16}.{Project.App.ProductVersion & 0xFFFF:000}";
+
     public EmailToolMailing? CreateMailing(string mailingName, string mailingDescription)
         => Run(() => Described(new EmailToolMailing(this, null), mailingName, mailingDescription), null);
 
@@ -243,6 +246,10 @@ public class EmailToolMailing : EmailObject
     {
         lists = tool.Project.Query("SELECT list FROM sys_email_mailinglists WHERE mailing = @p0", ID).Select(r => (string)r["list"]!).ToList();
     }
+
+    /// <summary>0 not saved, 1 saved, 2 saved with results (recipients in its stored lists).</summary>
+    public long Status => !Exists ? 0
+        : Tool.Project.Scalar("SELECT 1 FROM sys_email_recipients WHERE list IN (SELECT list FROM sys_email_mailinglists WHERE mailing = @p0)", ID) == null ? 1 : 2;
 
     public bool AddRecipientList(string recipientListId) => Run(() =>
     {

@@ -16,14 +16,18 @@ public partial class View
 public class InputForm
 {
     private readonly View view;
-    private readonly List<Dictionary<string, object?>> elements;
+    private List<Dictionary<string, object?>> elements = [];
+    private readonly Dictionary<string, Control> controls = new(StringComparer.OrdinalIgnoreCase);
     private Record? record;
 
     internal InputForm(View view)
     {
         this.view = view;
-        elements = view.Project.Query("SELECT * FROM sys_formelements WHERE view = @p0 ORDER BY rowid", view.Name);
+        ConvertToLatestVersion();
     }
+
+    /// <summary>Reads the form's layout as the project stores it now (the stand-in keeps one layout version).</summary>
+    public void ConvertToLatestVersion() => elements = view.Project.Query("SELECT * FROM sys_formelements WHERE view = @p0 ORDER BY rowid", view.Name);
 
     /// <summary>The record the form shows, with the changes made in the form until it is saved or updated.</summary>
     private Record Record => record ??= view.CurrentRecord ?? throw new COMException($"Die Ansicht '{view.Name}' hat keinen aktuellen Datensatz.");
@@ -62,20 +66,18 @@ public class InputForm
         => elements.Any(e => (string?)e["kind"] == "field" && string.Equals((string?)e["name"], fieldName, StringComparison.OrdinalIgnoreCase));
 
     public bool SetFocusToField(string fieldName, long selectText) => ShowField(fieldName);
+
+    /// <summary>The window handle of the field's control (a text box with its contents); 0 when the form does not lay the field out.</summary>
+    public IntPtr GetHwndByName(string fieldName) => !ShowField(fieldName) ? IntPtr.Zero
+        : (controls.TryGetValue(fieldName, out var control) ? control : controls[fieldName] = new TextBox { Text = GetContentsByName(fieldName) }).Handle;
+
+    /// <summary>Runs the context-menu command on the card page as the client's InvokeMenu does; false for an unknown page or menu.</summary>
+    public bool InvokeContextMenu(string cardPageTitle, long menuId) => ActivateCardPage(cardPageTitle) && view.Project.App.InvokeMenu(menuId, true);
     #endregion
 
     /// <summary>The user picks one of the record set's records (by its primary key); null when cancelled.</summary>
     public Record? DialogSelectRecordDropDown(RecordSet recordSet, IntPtr parentControlHandle = default, string profileName = "", bool allowUserDefinedSortOrder = false)
-    {
-        var records = recordSet.Keys.Select(key => new Record(recordSet.Config, key, recordSet)).ToList();
-        var picked = view.Project.App.AskUser<string?>("SelectRecordDropDown", recordSet.ViewName, records.Count.ToString(), profileName, parentControlHandle, owner =>
-        {
-            var list = new ListBox();
-            list.Items.AddRange(records.Select(r => $"{r.Key}: {string.Join(", ", r.Stored.Values.OfType<string>().Skip(1).Take(3))}").ToArray<object>());
-            return Application.InputWindow(owner, "Datensatz auswählen", "", list, () => list.SelectedIndex >= 0 ? records[list.SelectedIndex].Key?.ToString() ?? "" : "");
-        });
-        return records.FirstOrDefault(r => Equals(r.Key?.ToString(), picked));
-    }
+        => recordSet.AskRecords("SelectRecordDropDown", "Datensatz auswählen", profileName, parentControlHandle, false).FirstOrDefault();
 }
 
 public class ListContainers(List<string> names)

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Windows.Forms;
 
 namespace CrmClient;
 
@@ -30,6 +31,19 @@ public class TimeManager
     public long ActiveView { get; set; }
     public DateTime ViewDate { get; set; } = DateTime.Today;
     public bool Visible { get; set; }
+
+    /// <summary>The display mode that shows no view.</summary>
+    public const long NoView = 0;
+
+    /// <summary>The host's id: the user's setting TimeManager.HostID, else the machine name.</summary>
+    public string HostID => Project.GetUserProperty("TimeManager.HostID", Environment.MachineName);
+
+    /// <summary>False while no view is shown, else the user's stored setting (on at first).</summary>
+    public bool ShowReminder
+    {
+        get => ActiveView != NoView && Project.GetUserProperty("TimeManager.ShowReminder", "1") == "1";
+        set => Project.SetUserProperty("TimeManager.ShowReminder", value ? "1" : "0");
+    }
 
     public void UpdateViews() => Project.App.Shown.Add($"Terminplaner: Ansicht {ActiveView}, {ViewDate:dd.MM.yyyy}");
 }
@@ -162,6 +176,20 @@ public class TimeManagerItem
         owner.Project.Execute($"INSERT INTO tm_items (\"{string.Join("\", \"", names)}\") VALUES ({string.Join(", ", names.Select((_, i) => "@p" + i))})",
             names.Select(n => fields[n]).ToArray());
         storedId = UniqueID;
+        return true;
+    }
+
+    /// <summary>Shows the item in a window (a queued user answer stands for it); with wait until the user closes it.</summary>
+    public bool Display(bool wait = false)
+    {
+        owner.Project.App.AskUser<object?>("Display", Get<string>("Kind"), Subject, UniqueID, IntPtr.Zero, _ =>
+        {
+            var form = new Form { Text = Subject, Width = 460, Height = 320 };
+            form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, Text = $"{Start:g} – {End:g}\r\n{BodyPlain ?? Body}" });
+            if (!wait) form.Show();
+            else using (form) form.ShowDialog();
+            return null;
+        });
         return true;
     }
 
