@@ -240,7 +240,7 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
     /// <summary>Builds the window's fields and buttons anew from the definitions.</summary>
     public void Layout() => OnWindow(form =>
     {
-        form.Controls.Clear();
+        while (form.Controls.Count > 0) form.Controls[0].Dispose();
         AddControls(form);
     });
 

@@ -182,12 +182,11 @@ public class TimeManagerItem
     /// <summary>Shows the item in a window (a queued user answer stands for it); with wait until the user closes it.</summary>
     public bool Display(bool wait = false)
     {
-        owner.Project.App.AskUser<object?>("Display", Get<string>("Kind"), Subject, UniqueID, IntPtr.Zero, _ =>
+        owner.Project.App.AskUser<object?>("Display", Get<string>("Kind"), Subject, UniqueID, IntPtr.Zero, window =>
         {
-            var form = new Form { Text = Subject, Width = 460, Height = 320 };
-            form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, Text = $"{Start:g} – {End:g}\r\n{BodyPlain ?? Body}" });
-            if (!wait) form.Show();
-            else using (form) form.ShowDialog();
+            var text = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, Text = $"{Start:dd.MM.yyyy HH:mm} – {End:dd.MM.yyyy HH:mm}\r\n{BodyPlain ?? Body}" };
+            if (wait) return Application.InputWindow(window, Subject, "", text, () => "");
+            new Form { Text = Subject, Width = 460, Height = 320, Controls = { text } }.Show();
             return null;
         });
         return true;
