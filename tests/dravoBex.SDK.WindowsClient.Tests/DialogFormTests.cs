@@ -49,6 +49,8 @@ public class DialogFormTests : ClientTest
         WaitFor(() => form.IsShowing);
         Assert.Contains("DialogForm|Adresse|Firma,Land,Seit|Prüfen,OK,Hilfe,Laden", Client.Shown);
         Assert.Equal(0, form.SetVariableContents("Firma", "Huber KG"));
+        form.Layout(); form.SetForeground(); form.Update();
+        Assert.Equal((0L, 1L), (form.SetFocusToField("Firma", true), form.SetFocusToField("Fehlt", false)));
         client.Click("Prüfen");
         client.Click("Prüfen", true);
         client.Click("Hilfe", true);

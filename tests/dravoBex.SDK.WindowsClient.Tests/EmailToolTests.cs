@@ -36,6 +36,7 @@ public class EmailToolTests : ClientTest
             """);
         Assert.Equal("3|3|OK,OK,OK|Hans,Max,Sabine|Wien,München|sabine@schmidt.example|Vertrieb|Unser Angebot|Herbst"
                      + "|Bounced,Delivered,Unsubscribed|hans(at)huber|1,1,1|3|1", result);
+        Assert.Equal("2|0|true|" + Client.AppTitle + " Mail 13.005", Js("""[mailing.Status, tool.CreateMailing("Neu", "").Status, tool.Name == emailTool.Name, emailTool.Name].join("|")"""));
     }
 
     [Fact]

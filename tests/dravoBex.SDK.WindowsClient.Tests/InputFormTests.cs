@@ -27,6 +27,7 @@ public class InputFormTests : ClientTest
         Assert.Equal("Adressen|Müller GmbH|12500.5|true|Augsburg|Kommunikation|true|Karte|true|true|false|true|false|true|Auftrag|Max Augsburg", result);
         Assert.Contains("SelectRecordDropDown|Kontakte|3|", Client.Shown);
         Assert.Equal("München", Stored("Ort"));
+        Assert.Equal("true|0|true|false", Js("""form.ConvertToLatestVersion(); [form.GetHwndByName("Ort") > 0, form.GetHwndByName("Bild"), form.InvokeContextMenu("Notizen", 7), form.InvokeContextMenu("Fehlt", 7)].join("|")"""));
         Assert.True((bool)Js("form.Save()"));
         Assert.Equal("Augsburg", Stored("Ort"));
         Assert.Equal("Nirgendwo|Augsburg", Js("""[form.SetContentsByName("Ort", "Nirgendwo") && form.GetContentsByName("Ort"), form.Update() && form.GetContentsByName("Ort")].join("|")"""));

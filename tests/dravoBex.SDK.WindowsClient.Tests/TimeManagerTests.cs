@@ -64,6 +64,11 @@ public class TimeManagerTests : ClientTest
              d.getFullYear() + '-' + (d.getMonth() + 1) + '-' + d.getDate(), v.ActiveView].join('|')
             """));
         Assert.Equal("Terminplaner: Ansicht 3, 25.12.2026", Client.Shown.Single());
+        Client.UserAnswers.Enqueue("");
+        Assert.Equal(Environment.MachineName + "|false|true|false", Js("""
+            var v = cRM.CurrentProject.TimeManager; v.ShowReminder = false;
+            [timeManager.HostID, timeManager.ShowReminder, v.Appointments.Item(2).Display(true), (v.ActiveView = 0, v.ShowReminder = true, v.ShowReminder)].join('|')
+            """));
     }
 
     [Fact]
