@@ -247,7 +247,7 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
     public void SetForeground() => OnWindow(form => form.Activate());
 
     /// <summary>Shows the variables' contents in their controls.</summary>
-    public void Update() => OnWindow(_ => variables.ForEach(v => v.Control?.Text = v.Value));
+    public void Update() => OnWindow(_ => variables.ForEach(v => { if (v.Control != null) v.Control.Text = v.Value; }));
 
     /// <summary>0 when the variable exists (its control focused, its text selected if asked), 1 otherwise.</summary>
     public int SetFocusToField(string name, bool selectText)
