@@ -21,7 +21,7 @@ public partial class View
     public bool Editmode { get; set; }
     public int ViewMode { get; set; }
     public RecordSet CurrentRecordSet { get; internal set; }
-    public Record? CurrentRecord => CurrentRecordSet.CurrentRecord();
+    public Record? CurrentRecord => editNew is { Key: null } ? editNew : CurrentRecordSet.CurrentRecord();
 
     /// <summary>All records of the view; those of the filter are FilterRecCount.</summary>
     public long RecCount => Convert.ToInt64(Project.Scalar($"SELECT COUNT(*) FROM {Config.Table}"));

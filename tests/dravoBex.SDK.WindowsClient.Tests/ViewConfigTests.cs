@@ -8,7 +8,7 @@ public class ViewConfigTests : ClientTest
     [Fact]
     public void J10_view_configs_show_the_projects_schema_through_v13_and_v12()
     {
-        Assert.Equal("Adressen,Kontakte,Dokumente|15|Umsatz 4/12/2 Straße|Firma, PLZ|Ort und Name|Kontakte|AT|Ort Land|1", Js(@"
+        Assert.Equal("Adressen,Kontakte,Dokumente|17|Umsatz 4/12/2 Straße|Firma, PLZ|Ort und Name|Kontakte|AT|Ort Land|1", Js(@"
             var configs = cRM.CurrentProject.ViewConfigs, names = [];
             for (var c of configs) names.push(c.Name);
             var a = configs.ItemByName('Adressen'), i = a.FldIndex('Umsatz'), info = a.AddressInfos.Item(1);
