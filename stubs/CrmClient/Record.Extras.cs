@@ -1,7 +1,5 @@
 // Part of the CRM client stand-in: a record's field contents put on the project's blacklist, its phone
 // numbers given to the client's phone manager, and its data transferred by a transfer template.
-using System.Text.RegularExpressions;
-
 namespace CrmClient;
 
 public partial class Record
@@ -43,7 +41,7 @@ public partial class Record
         if (!File.Exists(transferTemplate)) return false;
         var lines = File.ReadAllLines(transferTemplate);
         File.AppendAllLines(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(transferTemplate))!, lines[0].Trim()),
-            lines.Skip(1).Select(line => Regex.Replace(line, @"\[([^\]]+)\]", m => GetContentsByName(m.Groups[1].Value))));
+            lines.Skip(1).Select(Fill));
         return true;
     }
 }
