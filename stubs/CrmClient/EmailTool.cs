@@ -141,11 +141,11 @@ public class EmailToolRecipientList : EmailObject
     private const string Change = "UPDATE sys_email_recipients SET email = @p2 WHERE list = @p0 AND email = @p1";
 
     public long AddRecord(Record record) => Queue("AddRecord", [record], null, Insert);
-    public long AddRecordSet(RecordSet recordSet) => Queue("AddRecord", Records(recordSet), null, Insert);
+    public long AddRecordSet(RecordSet recordSet) => Queue("AddRecord", recordSet.Records, null, Insert);
     public long UpdateRecord(Record record) => Queue("UpdateRecord", [record], null, Update);
-    public long UpdateRecordSet(RecordSet recordSet) => Queue("UpdateRecord", Records(recordSet), null, Update);
+    public long UpdateRecordSet(RecordSet recordSet) => Queue("UpdateRecord", recordSet.Records, null, Update);
     public bool RemoveRecord(Record record, string mailFieldName) => Queue("RemoveRecord", [record], mailFieldName, Delete) > 0;
-    public bool RemoveRecordSet(RecordSet recordSet, string mailFieldName) => Queue("RemoveRecord", Records(recordSet), mailFieldName, Delete) > 0;
+    public bool RemoveRecordSet(RecordSet recordSet, string mailFieldName) => Queue("RemoveRecord", recordSet.Records, mailFieldName, Delete) > 0;
     public bool SubscribeRecord(Record record, string mailFieldName) => Queue("SubscribeRecord", [record], mailFieldName, Subscribe, 1) > 0;
     public bool UnsubscribeRecord(Record record, string mailFieldName) => Queue("UnsubscribeRecord", [record], mailFieldName, Subscribe, 0) > 0;
 
@@ -155,8 +155,6 @@ public class EmailToolRecipientList : EmailObject
         pending.Add(("ChangeEmailAddress", currentEmailAddress, Change, [ID, currentEmailAddress, newEmailAddress.Trim()]));
         return true;
     }, false);
-
-    private static IEnumerable<Record> Records(RecordSet recordSet) => recordSet.Keys.Select(key => new Record(recordSet.Config, key, recordSet));
 
     /// <summary>The record's address from the mail field (the view's EMail field when none is named).</summary>
     private static string Address(Record record, string? mailFieldName) => record.GetContentsByName(string.IsNullOrEmpty(mailFieldName) ? "EMail" : mailFieldName!).Trim();

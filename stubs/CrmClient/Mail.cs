@@ -5,32 +5,24 @@
 // reads it); a record reference is the tab-separated form of a to-do's Link.
 namespace CrmClient;
 
-public partial class Application
-{
-    /// <summary>SendMail; false for an empty address.</summary>
-    internal bool MailTo(string address, string subject, string content, string files, bool showDialog)
-        => address.Trim() != "" && SendMail(address, subject, content, files, showDialog ? 1 : 0);
-}
-
 public partial class Record
 {
     private string EMailAddress => new RecordSet(Config).MatchFields("EMail").Select(GetContentsByName).FirstOrDefault(a => a != "") ?? "";
 
-    /// <summary>The filled template mailed to the record's address; false when the template is missing or the address empty.</summary>
-    internal bool MailTemplate(string templatePath, string files, bool showDialog)
+    /// <summary>The template filled and mailed to the record's address; false when the address is empty.</summary>
+    internal bool MailFilled(string template, string files, long showDialog)
     {
-        if (Project.ReadTemplate(templatePath) is not { } template) return false;
         var lines = Fill(template).Split(['\n'], 2);
-        return Config.Project.App.MailTo(EMailAddress, lines[0].TrimEnd('\r'), lines.Length > 1 ? lines[1] : "", files, showDialog);
+        return Config.Project.App.SendMail(EMailAddress, lines[0].TrimEnd('\r'), lines.Length > 1 ? lines[1] : "", files, showDialog);
     }
 
-    public bool SendSingleMail(string templatePath, string files = "") => MailTemplate(templatePath, files, false);
+    public bool SendSingleMail(string templatePath, string files = "") => Project.ReadTemplate(templatePath) is { } template && MailFilled(template, files, 0);
 
-    public bool SendSingleMailDialog(string templatePath, string files = "") => MailTemplate(templatePath, files, true);
+    public bool SendSingleMailDialog(string templatePath, string files = "") => Project.ReadTemplate(templatePath) is { } template && MailFilled(template, files, 1);
 
     /// <summary>files: separated by ',' (or ';').</summary>
     public bool SendMailDirect(string eMailAddress, string subject, string contents, string files)
-        => Config.Project.App.MailTo(eMailAddress, subject, contents, files.Replace(',', ';'), false);
+        => Config.Project.App.SendMail(eMailAddress, subject, contents, files.Replace(',', ';'), 0);
 
     /// <summary>The view's alias and the record's first filled text field (else its key); "" for a new record.</summary>
     public string GetRecordRefDescription() => Key == null ? "" : $"{Config.Alias}: " + (Config.Fields
@@ -48,7 +40,7 @@ public partial class Record
 
     /// <summary>The content followed by a line with the record's reference.</summary>
     public bool SendRecordRef(string emailAddress, string subject, string content)
-        => Key != null && Config.Project.App.MailTo(emailAddress, subject, content + "\n" + RecordRef, "", false);
+        => Key != null && Config.Project.App.SendMail(emailAddress, subject, content + "\n" + RecordRef, "", 0);
 }
 
 public partial class RecordSet
@@ -61,15 +53,15 @@ public partial class RecordSet
     public bool SendBulkMail(string templatePath, string errorTagFilePath, bool silent = true, string tagFileRecordsSuccessfullySent = "",
         string attachmentFiles = "", bool showDialog = false)
     {
-        if (!File.Exists(templatePath)) return false;
-        var sent = Printed(false).ToLookup(r => r.MailTemplate(templatePath, attachmentFiles, showDialog), r => Record.Text(r.Key));
+        if (Project.ReadTemplate(templatePath) is not { } template) return false;
+        var sent = Records.ToLookup(r => r.MailFilled(template, attachmentFiles, showDialog ? 1 : 0), r => Record.Text(r.Key));
         static void Tag(string path, IEnumerable<string> keys) => File.WriteAllLines(Path.HasExtension(path) ? path : path + ".txt", keys);
         Tag(errorTagFilePath, sent[false]);
         if (tagFileRecordsSuccessfullySent != "") Tag(tagFileRecordsSuccessfullySent, sent[true]);
         return !sent[false].Any();
     }
 
-    public bool SendMailDialog(string address, string subject, string contents, string files = "") => Config.Project.App.MailTo(address, subject, contents, files, true);
+    public bool SendMailDialog(string address, string subject, string contents, string files = "") => Config.Project.App.SendMail(address, subject, contents, files, 1);
 
     /// <summary>The older name of SendMailDialog; showDialog is ignored.</summary>
     public bool SendMAPIMail(string address, string subject, string contents, string files, long showDialog) => SendMailDialog(address, subject, contents, files);

@@ -28,7 +28,7 @@ public partial class RecordSet
 {
     /// <summary>The set's records, or with range only the current one.</summary>
     internal IEnumerable<Record> Printed(bool range)
-        => range ? new[] { CurrentRecord() }.OfType<Record>() : Keys.Select(k => new Record(Config, k, this));
+        => range ? new[] { CurrentRecord() }.OfType<Record>() : Records;
 
     public bool PrintCard(string media, string fileName, bool silent, bool range, string outputFileName, bool useModalPreviewWindow = false)
         => Config.Project.Print(Project.ReadTemplate(fileName), silent, Printed(range), outputFileName);
@@ -46,7 +46,7 @@ public partial class RecordSet
         if (report == null) return false;
         var output = Config.Project.App.CreateTempFile("Bericht", "txt", true);
         Config.Project.App.Shown.Add($"Vorschau|{name}|{output}|");
-        return Config.Project.Print((string)report["template"]!, true, Printed(false), output);
+        return Config.Project.Print((string)report["template"]!, true, Records, output);
     }
 }
 
@@ -77,7 +77,7 @@ public partial class Project
         var view = (string)report["view"]!;
         var open = ActiveViews.ActiveView?.Name == view ? ActiveViews.ActiveView : ActiveViews.ItemByName(view);
         var set = open?.CurrentRecordSet ?? GetViewConfig(view).CreateRecordSet();
-        return Print((string)report["template"]!, silent, set.Printed(false), outputFileName);
+        return Print((string)report["template"]!, silent, set.Records, outputFileName);
     }
 }
 

@@ -14,7 +14,7 @@ public partial class RecordSet
     /// </summary>
     internal List<Record> AskRecords(string dialog, string title, object? details, IntPtr parentHandle, bool multiple)
     {
-        var records = Keys.Select(key => new Record(Config, key, this)).ToList();
+        var records = Records.ToList();
         var lines = title.Split(['\n'], 2);
         var picked = Config.Project.App.AskUser<string?>(dialog, ViewName, records.Count.ToString(), details, parentHandle, owner =>
         {

@@ -156,7 +156,7 @@ public partial class RecordSet
     public bool Export(string format)
     {
         var fields = Config.Fields.Where(f => f.Type != "BLOB").Select(f => f.Name).ToList();
-        var lines = Keys.Select(k => new Record(Config, k, this).Stored)
+        var lines = Records.Select(r => r.Stored)
             .Select(row => string.Join(";", fields.Select(f => row[f] == null ? "" : "\"" + Record.Text(row[f]).Replace("\"", "\"\"") + "\"")));
         File.WriteAllLines(CsvPath(format), lines.Prepend(string.Join(";", fields)));
         return true;

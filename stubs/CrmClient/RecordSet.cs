@@ -56,6 +56,9 @@ public partial class RecordSet
     /// <summary>The record at the current position, or null when there is none.</summary>
     public Record? CurrentRecord() => Position >= 0 && Position < Keys.Count ? new Record(Config, Keys[Position], this) : null;
 
+    /// <summary>The set's records in order.</summary>
+    internal IEnumerable<Record> Records => Keys.Select(key => new Record(Config, key, this));
+
     /// <summary>A new, unsaved record of the view.</summary>
     public Record NewRecord() => new(Config, null, this);
 }
