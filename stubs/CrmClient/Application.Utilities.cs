@@ -188,12 +188,14 @@ public partial class Application
 
     /// <summary>
     /// Writes the mail (addresses and files separated by ';') as an .eml file into the Mail folder of the
-    /// program directory; with showDialog the user confirms it first. False when the address is empty, a file is missing or not sent.
+    /// program directory; with showDialog the user confirms it first. False when the address is empty or malformed, a file is missing or not sent.
     /// </summary>
     public bool SendMail(string address, string subject, string content, string files, long showDialog)
     {
         var attachments = files.Split([';'], StringSplitOptions.RemoveEmptyEntries).Select(f => f.Trim()).ToList();
         if (address.Trim().Length == 0 || attachments.Any(f => !File.Exists(f))) return false;
+        try { new MailAddressCollection().Add(address.Replace(';', ',')); }
+        catch (FormatException) { return false; }
         if (showDialog != 0 && AskUser<int>("SendMail", subject, content, address, IntPtr.Zero,
                 MessageWindow(content, subject, (uint)System.Windows.Forms.MessageBoxButtons.OKCancel)) != 1)
             return false;

@@ -244,7 +244,13 @@ public class DialogForm(Application app) : IConnectionPointContainer, IConnectio
         AddControls(form);
     });
 
-    public void SetForeground() => OnWindow(form => form.Activate());
+    /// <summary>Brings the window to the front and gives its active control the keyboard (Activate alone only asks a window manager).</summary>
+    public void SetForeground() => OnWindow(form =>
+    {
+        form.BringToFront();
+        form.Activate();
+        form.ActiveControl?.Focus();
+    });
 
     /// <summary>Shows the variables' contents in their controls.</summary>
     public void Update() => OnWindow(_ => variables.ForEach(v => { if (v.Control != null) v.Control.Text = v.Value; }));

@@ -70,6 +70,25 @@ public class DialogFormTests : ClientTest
     }
 
     [Fact]
+    public void SetForeground_from_another_dialogs_handler_gives_the_dialog_the_keyboard()
+    {
+        var second = (DialogForm)Js("""
+            var first = cRM.DialogForm, second = cRM.DialogForm;
+            first.DialogTitle = "Erster"; first.DefineVariable("Name", 1, "STRING", 40, 0, "");
+            second.DialogTitle = "Zweiter"; second.DefineVariable("Notiz", 1, "STRING", 40, 0, "");
+            second.DefineFct("Zurück", "", false, function () { first.SetForeground(); }, 0);
+            first.ShowModeless(); second.ShowModeless();
+            second
+            """);
+        var window = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.Text == "Erster");
+        bool HasKeyboard() => (bool)window.Invoke(new Func<bool>(() => window.ContainsFocus));
+        Assert.False(HasKeyboard());
+        ((CrmClient.DialogForm)second.COMInstance).Click("Zurück");
+        WaitFor(HasKeyboard);
+        Js("first.Close(); second.Close();");
+    }
+
+    [Fact]
     public void Click_without_handler_disposed_form_and_missing_or_stale_registration()
     {
         var form = CRM.DialogForm;

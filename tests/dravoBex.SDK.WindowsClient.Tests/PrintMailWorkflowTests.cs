@@ -50,23 +50,24 @@ public class PrintMailWorkflowTests : ClientTest
         foreach (var answer in new object[] { 1, 2, 1 }) Client.UserAnswers.Enqueue(answer);
         var result = Js($$"""
             var p = cRM.CurrentProject, view = p.OpenNewViewByName("Adressen", ""), rs = view.CurrentRecordSet, w = "{{WorkDir}}/";
+            var bad = rs.CurrentRecord; bad.SetContentsByName("EMail", "kaputt at example"); bad.Save();
             var none = rs.NewRecord(); none.SetContentsByName("ID", "A9"); none.SetContentsByName("Firma", "Ohne Adresse"); none.Save();
             rs.MoveNext(); var a2 = rs.CurrentRecord;
             var out = [rs.SendBulkMail("{{template}}", w + "fehler", true, w + "gesendet.txt"), a2.GetRecordRefDescription(), a2.SaveRecordRef(w + "verweis.txt"),
                 a2.SendRecordRef("chef@example.org", "Verweis", "Siehe:"), a2.SendSingleMail(w + "fehlt.txt"), a2.SendMailDirect("x@example.org", "x", "y", w + "fehlt.txt"),
-                a2.SendMailDirect("", "x", "y", ""), rs.SendBulkMail(w + "fehlt.txt", w + "fehler2")];
+                a2.SendMailDirect("", "x", "y", ""), a2.SendMailDirect("keine Adresse", "x", "y", ""), bad.SendSingleMail("{{template}}"), rs.SendBulkMail(w + "fehlt.txt", w + "fehler2")];
             view.EditMailTemplate("{{template}}");
             out.push(a2.SendSingleMailDialog("{{template}}", "{{attachment}}"), rs.SendMailDialog("x@example.org", "Nein", "abgebrochen"),
                 rs.SendMAPIMail("y@example.org", "Ja", "bestaetigt", "", 0));
             out.join("|");
             """);
-        Assert.Equal("false|Adressen: Schmidt AG|true|true|false|false|false|false|true|false|true", result);
-        Assert.Equal(["A1", "A2", "A3"], File.ReadAllLines(Path.Combine(WorkDir, "gesendet.txt")));
-        Assert.Equal(["A9"], File.ReadAllLines(Path.Combine(WorkDir, "fehler.txt")));
+        Assert.Equal("false|Adressen: Schmidt AG|true|true|false|false|false|false|false|false|true|false|true", result);
+        Assert.Equal(["A2", "A3"], File.ReadAllLines(Path.Combine(WorkDir, "gesendet.txt")));
+        Assert.Equal(["A1", "A9"], File.ReadAllLines(Path.Combine(WorkDir, "fehler.txt")));
         Assert.Equal("Beispiel\tAdressen\tAdressen\tID\tA2\tAdressen: Schmidt AG", Read("verweis.txt"));
         Assert.Equal("Neu fuer [Firma]\n[PLZ]", Read("mail.txt"));
         var mails = Directory.GetFiles(Path.Combine(Client.AppDir, "Mail")).Select(File.ReadAllText).ToList();
-        Assert.Equal(6, mails.Count);
+        Assert.Equal(5, mails.Count);
         Assert.Contains(mails, m => m.Contains("To: sabine@schmidt.example") && m.Contains("Subject: Angebot fuer Schmidt AG") && m.Contains("Hallo Sabine Schmidt in Berlin"));
         Assert.Contains(mails, m => m.Contains("Subject: Neu fuer Schmidt AG") && m.Contains("10115") && m.Contains("anlage.txt"));
         Assert.Contains(mails, m => m.Contains("To: chef@example.org") && m.Contains("Siehe:\r\nBeispiel\tAdressen\tAdressen\tID\tA2\tAdressen: Schmidt AG"));
