@@ -392,11 +392,9 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
             }
             
         };
-        // The fourth argument is fct != null, which is always true here because fct was assigned a
-        // lambda just above.
-        InvokeAction(new object[] { name, tooltip, causeCloseDialog, fct != null, retValOnClose }, "DefineFct");
-        // When action is null, the client still defines the function, but no handler is bound, so
-        // a later click only logs that no actions are defined.
+        // The fourth argument tells the client whether a handler is bound.
+        InvokeAction(new object[] { name, tooltip, causeCloseDialog, action != null, retValOnClose }, "DefineFct");
+        // When action is null, the client still defines the function, but no handler is bound.
         if (action != null) BindFctHandler(name, fct);
     }
     
@@ -605,9 +603,13 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
             foreach (var timerEventHandler in timerEventHandlerList)
             {
                 // Handlers are awaited one after another in registration order; an exception from
-                // a handler ends the loop, and the finally block still releases the semaphore.
+                // a handler ends the loop and is logged, and the finally block still releases the semaphore.
                 await timerEventHandler.Invoke(TypeScriptInstance);
             }
+        }
+        catch (Exception ex)
+        {
+            log.Error(ex, "Fehler bei der Ausführung des Zeitzählers {Name}", name);
         }
         finally
         {
@@ -651,6 +653,10 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
                 await formFctEventHandler.Invoke(TypeScriptInstance, eventArgs);
             }
         }
+        catch (Exception ex)
+        {
+            log.Error(ex, "Fehler bei der Ausführung der Aktionen {Name}", name);
+        }
         finally
         {
             // When the task is ready, release the semaphore. It is vital to ALWAYS release the semaphore when we are ready, or else we will end up with deadlocks.
@@ -692,6 +698,10 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
             {
                 await formFctEventHandler.Invoke(TypeScriptInstance, eventArgs);
             }
+        }
+        catch (Exception ex)
+        {
+            log.Error(ex, "Fehler bei der Ausführung der Aktionen {Name}", name);
         }
         finally
         {

@@ -89,6 +89,25 @@ public class DialogFormTests : ClientTest
     }
 
     [Fact]
+    public void A_throwing_timer_or_click_handler_leaves_the_dialog_and_later_handlers_running()
+    {
+        var form = (DialogForm)Js("""
+            var ticks = 0, df = cRM.DialogForm;
+            df.AddTimer("Uhr", 1, function () { ticks++; throw new Error("kaputt"); });
+            df
+            """);
+        var runs = 0;
+        form.DefineFct("Werfen", "", false, (Action<IScriptObject, DialogEventArgs>)((_, _) => throw new InvalidOperationException("kaputt")), 0);
+        form.DefineFct("Zählen", "", false, (Action<IScriptObject, DialogEventArgs>)((_, _) => runs++), 0);
+        var client = (CrmClient.DialogForm)form.COMInstance;
+        form.ShowModeless();
+        client.Click("Werfen");
+        client.Click("Zählen");
+        WaitFor(() => runs == 1 && (int)Js("ticks") >= 2);
+        form.Close();
+    }
+
+    [Fact]
     public void Click_without_handler_disposed_form_and_missing_or_stale_registration()
     {
         var form = CRM.DialogForm;

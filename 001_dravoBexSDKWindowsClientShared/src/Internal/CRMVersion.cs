@@ -34,7 +34,7 @@ namespace dravoBex.SDK.WindowsClient.Shared.Internal
         [SDKIgnore]
         public CRMVersion(long version)
         {
-            this.major = (int)(version / 0x0000FFFFL);          // 1. und 2. Byte
+            this.major = (int)(version / 0x00010000L);          // 1. und 2. Byte
             this.minor = (int)(version % 0x00010000L);          // 3. und 4. Byte
         }
 
