@@ -87,7 +87,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
     /// Initial and maximum count are both 1, so at most one callback's handler list runs at a time;
     /// callbacks that arrive meanwhile wait asynchronously until Release.
     /// </summary>
-    private readonly SemaphoreSlim _timerSlimShady = new(1, 1);
+    private readonly SemaphoreSlim callbackSemaphore = new(1, 1);
 
 
     [SDKIgnore]
@@ -598,7 +598,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         {
             // Waits asynchronously for the shared semaphore, so a timer cannot run while a click
             // or another timer's handlers are still running.
-            await _timerSlimShady.WaitAsync();
+            await callbackSemaphore.WaitAsync();
             
             foreach (var timerEventHandler in timerEventHandlerList)
             {
@@ -614,7 +614,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         finally
         {
             // When the task is ready, release the semaphore. It is vital to ALWAYS release the semaphore when we are ready, or else we will end up with deadlocks.
-            _timerSlimShady.Release();
+            callbackSemaphore.Release();
         }
     }
     
@@ -646,7 +646,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         {
             // Shares the semaphore with timers and right-clicks, so a click that arrives during a
             // running timer handler waits until that handler finishes.
-            await _timerSlimShady.WaitAsync();
+            await callbackSemaphore.WaitAsync();
             
             foreach (var formFctEventHandler in formFctEventHandlerList)
             {
@@ -660,7 +660,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         finally
         {
             // When the task is ready, release the semaphore. It is vital to ALWAYS release the semaphore when we are ready, or else we will end up with deadlocks.
-            _timerSlimShady.Release();
+            callbackSemaphore.Release();
         }
 
         log.Debug("Aktionen ausgeführt {Name}", name);
@@ -692,7 +692,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         {
             // Same serialization as the other callbacks: all handlers for this right-click finish
             // before any queued event starts.
-            await _timerSlimShady.WaitAsync();
+            await callbackSemaphore.WaitAsync();
             
             foreach (var formFctEventHandler in formFctEventHandlerList)
             {
@@ -706,7 +706,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         finally
         {
             // When the task is ready, release the semaphore. It is vital to ALWAYS release the semaphore when we are ready, or else we will end up with deadlocks.
-            _timerSlimShady.Release();
+            callbackSemaphore.Release();
         }
 
         log.Debug("Aktionen wurde ausgeführt {Name}", name);

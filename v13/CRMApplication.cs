@@ -56,9 +56,9 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
                 log.Debug("Folgende CMDI.dll wurde ermittelt '{CmdiFile}'", latestCmdiFile);
 
 #pragma warning disable CA1416
-                using RegistryKey localMachineRegistry = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
+                using RegistryKey classesRootKey = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
 
-                using RegistryKey? cmdiRegistryKey = localMachineRegistry.OpenSubKey(@"TypeLib\{B6ACED0F-DF16-4C72-9C78-C3CFC3C9AD83}\1.0\0\win32", false);
+                using RegistryKey? cmdiRegistryKey = classesRootKey.OpenSubKey(@"TypeLib\{B6ACED0F-DF16-4C72-9C78-C3CFC3C9AD83}\1.0\0\win32", false);
                 if (cmdiRegistryKey == null)
                 {
                     log.Debug("Es wurde keine CMDI Registrierung gefunden");
@@ -83,8 +83,7 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
                 log.Error(ex, "Die CMDI Registrierungsprüfung konnte nicht vollständig ausgeführt werden");
             }
 
-            var dialogForm = InvokePropertyGetInstance<DialogForm>();
-            return dialogForm;
+            return InvokePropertyGetInstance<DialogForm>();
         }
     }
 
@@ -191,8 +190,8 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
 
     public int DialogChoiceMessageBox(string message, string title, [SDKParam(typeof(string[]))] IList choices, uint icon, bool enableCancel)
     {
-        var choicesArr = string.Join("\t", choices.ToArray<string>());
-        return InvokeFunction<int>(new object[] { message, title, choicesArr, icon, enableCancel });
+        var joinedChoices = string.Join("\t", choices.ToArray<string>());
+        return InvokeFunction<int>(new object[] { message, title, joinedChoices, icon, enableCancel });
     }
 
     public int DialogChoiceMessageBox(string message, string title, string choices, uint icon, bool enableCancel, int parentHandle)

@@ -168,8 +168,8 @@ namespace dravoBex.SDK.WindowsClient.v13 {
 
 			var companyVal = string.Empty;
 			var cityVal = string.Empty;
-			var zip1 = string.Empty;
-			var street2 = string.Empty;
+			var zipVal = string.Empty;
+			var streetVal = string.Empty;
 			var checkDate = string.Empty;
 			var checkTime = string.Empty;
 			var errorCode = string.Empty;
@@ -180,7 +180,7 @@ namespace dravoBex.SDK.WindowsClient.v13 {
 
 			var mods = new ParameterModifier(18) { [7] = true, [8] = true, [9] = true, [10] = true, [11] = true, [12] = true, [13] = true, [14] = true, [15] = true, [16] = true, [17] = true };
 			var result = new VATIDResult();
-			var parameters = new object[] { vatID1, vatID2, company, city, zip, street, print, checkDate, checkTime, errorCode, companyVal, cityVal, zip1, street2, validFrom, validTo, connectionError, responseStream };
+			var parameters = new object[] { vatID1, vatID2, company, city, zip, street, print, checkDate, checkTime, errorCode, companyVal, cityVal, zipVal, streetVal, validFrom, validTo, connectionError, responseStream };
 
 			result.Result = InvokeFunction<bool>(ref parameters, mods);
 			if (DateTime.TryParseExact($"{parameters[7]?.ToString()} {parameters[8]?.ToString()}", "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var checkDateAndTime))

@@ -45,8 +45,8 @@ namespace dravoBex.SDK.WindowsClient.Shared.Internal.COM
             // von der internen Version wissen.
             // Diese wird gebraucht um Fehler beim Aufruf von Methoden zu erkennen
             // die von einer höheren Version abhängen.
-            if (instance is COMInstanceObject compInstance)
-                compInstance?.SetInternalVersion(this.InternalVersion!);
+            if (instance is COMInstanceObject comInstanceObject)
+                comInstanceObject.SetInternalVersion(this.InternalVersion!);
 
             return instance;
         }
