@@ -12,19 +12,18 @@ using Cosmolink.Scripting.SDKCore.Enums;
 using SDKClass = Cosmolink.Scripting.SDKCore.SDKClassAttribute;
 using SDKConstructor = Cosmolink.Scripting.SDKCore.SDKConstructorAttribute; 
 using SDKProperty = Cosmolink.Scripting.SDKCore.SDKPropertyAttribute;      
-using SDKReturnType = Cosmolink.Scripting.SDKCore.SDKPropertyTypeAttribute;
+using SDKPropertyType = Cosmolink.Scripting.SDKCore.SDKPropertyTypeAttribute;
 using SDKMethod = Cosmolink.Scripting.SDKCore.SDKMethodAttribute;
 using SDKParameter = Cosmolink.Scripting.SDKCore.SDKParameterAttribute;
 using SDKIgnore = Cosmolink.Scripting.SDKCore.SDKIgnoreAttribute;
-using dravoBex.SDK.WindowsClient.v11 ;
 using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
 using dravoBex.SDK.WindowsClient.v13;
 namespace dravoBex.SDK.WindowsClient.v11
 {
     /// <summary>
-    /// TimeManger is the representation of the TimeManager class in scripts. The class holds all data from the internal scheduler.
+    /// TimeManager is the representation of the TimeManager class in scripts. The class holds all data from the internal scheduler.
     ///
-    /// The TimeManger is located below the Application and can be accessed with its name "TimeManager".
+    /// The TimeManager is located below the Application and can be accessed with its name "TimeManager".
     /// </summary>
     [SDKClass(null, null, SDKInitializationType.Attachable, SDKAvailability.Everywhere, true, true, null, false, false)]
     public class TimeManager : COMInstanceObject
@@ -44,7 +43,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         {
             // The view is passed through as a number with no range check, so any long a script
             // writes reaches the scheduler unchanged.
-            get { return ((long)(InvokePropertyGet<long>(nameof(ActiveView)))); }
+            get { return InvokePropertyGet<long>(nameof(ActiveView)); }
             set { InvokePropertySet(value); }
         }
 
@@ -55,7 +54,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         {
             // InvokePropertyGetInstance returns the result wrapped as Appointments rather than as
             // a raw value, so scripts can keep navigating it.
-            get { return ((Appointments)(InvokePropertyGetInstance<Appointments>(nameof(Appointments)))); }
+            get { return InvokePropertyGetInstance<Appointments>(nameof(Appointments)); }
         }
 
         /// <summary>
@@ -63,7 +62,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         /// </summary>
         public string CurrentUser
         {
-            get { return ((string)(InvokePropertyGet<string>(nameof(CurrentUser)))); }
+            get { return InvokePropertyGet<string>(nameof(CurrentUser)); }
         }
 
         /// <summary>
@@ -71,7 +70,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         /// </summary>
         public string HostID
         {
-            get { return ((string)(InvokePropertyGet<string>(nameof(HostID)))); }
+            get { return InvokePropertyGet<string>(nameof(HostID)); }
         }
 
         /// <summary>
@@ -79,7 +78,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         /// </summary>
         public bool ShowReminder
         {
-            get { return ((bool)(InvokePropertyGet<bool>(nameof(ShowReminder)))); }
+            get { return InvokePropertyGet<bool>(nameof(ShowReminder)); }
         }
 
         /// <summary>
@@ -88,18 +87,18 @@ namespace dravoBex.SDK.WindowsClient.v11
         public ToDos ToDos
         {
             // Wrapped like Appointments, through InvokePropertyGetInstance.
-            get { return ((ToDos)(InvokePropertyGetInstance<ToDos>(nameof(ToDos)))); }
+            get { return InvokePropertyGetInstance<ToDos>(nameof(ToDos)); }
         }
 
         /// <summary>
-        /// Gets or sets the current view date of the time mananger.
+        /// Gets or sets the current view date of the time manager.
         /// </summary>
-        [SDKReturnType(typeof(DateTime))]
+        [SDKPropertyType(typeof(DateTime))]
         public object ViewDate
         {
             // The scheduler's DateTime is converted by DateTimeHelper.ToJsDate before it is handed
             // to the script.
-            get { DateTime time = InvokePropertyGet<DateTime>(nameof(ViewDate)); return DateTimeHelper.ToJsDate(time); }
+            get { return DateTimeHelper.ToJsDate(InvokePropertyGet<DateTime>(nameof(ViewDate))); }
             // The script value goes through DateTimeHelper.FromJsDate before it is set, mirroring
             // the getter.
             set { InvokePropertySet(DateTimeHelper.FromJsDate(value)); }
@@ -110,7 +109,7 @@ namespace dravoBex.SDK.WindowsClient.v11
         /// </summary>
         public bool Visible
         {
-            get { return ((bool)(InvokePropertyGet<bool>(nameof(Visible)))); }
+            get { return InvokePropertyGet<bool>(nameof(Visible)); }
             set { InvokePropertySet(value); }
         }
 

@@ -130,7 +130,7 @@ namespace dravoBex.SDK.WindowsClient.v12
         /// </summary>
         public string GetContentsByName(string name)
         {
-            return this.InvokeFunction<string>((object)name);
+            return this.InvokeFunction<string>(name);
         }
 
 

@@ -11,7 +11,6 @@ using dravoBex.SDK.WindowsClient.Shared.Internal.COM;
 using Cosmolink.Scripting.SDKCore.Extensions;
 using Microsoft.Win32;
 using Serilog;
-using DataCollection = dravoBex.SDK.WindowsClient.v13.DataCollection;
 using Cosmolink.Scripting.SDKCore;
 using Cosmolink.Scripting.SDKCore.Enums;
 

@@ -28,8 +28,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 		/// </param>
 		public object GetProperty(string key, object defaultValue = default)
 		{
-			var x = InvokeFunction<object>([key, defaultValue.ToCSharpCompatibleObject()], "GetProperty");
-			return x.ToJsCompatibleObject();
+			return InvokeFunction<object>([key, defaultValue.ToCSharpCompatibleObject()], "GetProperty").ToJsCompatibleObject();
 		}
 
 		/// <param name="defaultValue">
@@ -37,8 +36,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 		/// </param>
 		public object GetProperty(long index, object defaultValue = default)
 		{
-			var x = InvokeFunction<object>([index, defaultValue.ToCSharpCompatibleObject()], "GetProperty");
-			return x.ToJsCompatibleObject();
+			return InvokeFunction<object>([index, defaultValue.ToCSharpCompatibleObject()], "GetProperty").ToJsCompatibleObject();
 		}
 
 		public void ClearProperties()

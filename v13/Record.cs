@@ -249,7 +249,7 @@ namespace dravoBex.SDK.WindowsClient.v13 {
 		
 		/// <remarks>Open versions records per se are read-only and cannot be changed, but requery automatically joins in edit mode. Records of an append recordSet are an exception here, because you can always enter a record in append mode.</remarks>
 		///
-		/// <param name="content">If the Content argument is such that the typing range applicable to the field is exceeded or if Content is a negative numeric value to be assigned to a field defined with system field type 5, the assignment is automatically converted to NULL. E. g. data type 1 can take values between 0â€¦ 255. If Content == 300, a NULL value is assigned to the field.</param>
+		/// <param name="content">If the Content argument is such that the typing range applicable to the field is exceeded or if Content is a negative numeric value to be assigned to a field defined with system field type 5, the assignment is automatically converted to NULL. E. g. data type 1 can take values between 0… 255. If Content == 300, a NULL value is assigned to the field.</param>
 		/// <param name="fieldName">name of a valid field in the active record. The fields available in the recordset are determined by the given mask.</param>
 		/// <returns>This method returns <c>true</c> at successful execution.</returns>
 		public bool SetContentsValueByName(string fieldName, object content) {

@@ -803,7 +803,7 @@ namespace dravoBex.SDK.WindowsClient.v13
 		/// <param name="parameter">parameter of the relation</param>
         public bool RelationalAppendDirect(Relation relation, string parameter)
 		{
-            return InvokeFunction<bool>(((COMInstanceObjectBase)relation).COMInstance, parameter);
+            return InvokeFunction<bool>(relation.COMInstance, parameter);
 		}
 
 			
