@@ -1,4 +1,4 @@
-// Jobs J1-J5: attaching to the client, its facts, version guards, dialogs, utilities and HTTP.
+// Attaching to the client, its facts, version guards, dialogs, utilities and HTTP.
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -137,7 +137,7 @@ public class ClientApplicationTests : ClientTest
     }
 }
 
-/// <summary>J2: the client of version 12.005 refuses the members of 13.0.</summary>
+/// <summary>The client of version 12.005 refuses the members of 13.0.</summary>
 public class OlderClientTests() : ClientTest((12L << 16) | 5)
 {
     [Fact]

@@ -1,4 +1,4 @@
-// Jobs J6-J8 and J16: logging in, the project's facts, properties and texts, the VAT ID check and script contexts.
+// Logging in, the project's facts, properties and texts, the VAT ID check and script contexts.
 using System.Runtime.InteropServices;
 using Xunit;
 

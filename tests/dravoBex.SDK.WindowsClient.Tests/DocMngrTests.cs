@@ -1,4 +1,4 @@
-// J20: the document manager through v13 (Project.DocMngr) and v12 (the host's docMngr).
+// The document manager through v13 (Project.DocMngr) and v12 (the host's docMngr).
 using Xunit;
 
 namespace dravoBex.SDK.WindowsClient.Tests;

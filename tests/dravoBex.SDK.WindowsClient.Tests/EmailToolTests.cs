@@ -1,4 +1,4 @@
-// J21: the email tool through v13 (Project.EmailTool) and v12 (the host's emailTool): recipient lists
+// The email tool through v13 (Project.EmailTool) and v12 (the host's emailTool): recipient lists
 // from records, mailings kept in the project, results computed from the lists.
 using Xunit;
 

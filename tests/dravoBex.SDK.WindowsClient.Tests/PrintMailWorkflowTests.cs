@@ -1,4 +1,4 @@
-// Jobs J24, J25, J29: printing and reports from templates, mail from records, workflows and the schema cache.
+// Printing and reports from templates, mail from records, workflows and the schema cache.
 using Xunit;
 
 namespace dravoBex.SDK.WindowsClient.Tests;

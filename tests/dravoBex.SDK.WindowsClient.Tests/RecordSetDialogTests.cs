@@ -1,4 +1,4 @@
-// J26: the record-set dialogs through v13 RecordSet, answered from the queue of user answers.
+// The record-set dialogs through v13 RecordSet, answered from the queue of user answers.
 using Xunit;
 
 namespace dravoBex.SDK.WindowsClient.Tests;
