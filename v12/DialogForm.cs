@@ -103,7 +103,7 @@ public class DialogForm : COMInstanceObject, ITypeScriptInstanceBindable
         var cp = instance as IConnectionPointContainer;
         // Interface identifier of the outgoing event interface whose connection point is
         // requested.
-        var guid = new Guid("BFADB1E0-FEEE-492E-B1DA-F5749AE96BD0");
+        var guid = typeof(IDialogFormEvents).GUID;
         cp.FindConnectionPoint(ref guid, out connectionPoint);
         if (connectionPoint != null)
             try
