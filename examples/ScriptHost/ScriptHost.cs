@@ -41,7 +41,7 @@ public class ScriptHost : IDisposable
         Engine.AddHostObject("console", new ScriptConsole(output));
         // What the runtime hands the scripts besides cRM: the v11/v12 wrappers of the client's objects.
         var project = Client.CurrentProject!;
-        AddSdkObject("sqlShell", new dravoBex.SDK.WindowsClient.v12.SqlShell.SqlShell(project.SqlShell, new Cosmolink.Scripting.SDKCore.COM.COMInstanceStore()));
+        AddSdkObject("sqlShell", new dravoBex.SDK.WindowsClient.v12.SqlShell.SqlShell(project.SqlShell, new COMInstanceStore()));
         AddSdkObject("timeManager", new dravoBex.SDK.WindowsClient.v11.TimeManager(project.TimeManager));
         AddSdkObject("docMngr", new dravoBex.SDK.WindowsClient.v12.DocMngr(project.DocMngr));
         AddSdkObject("emailTool", new dravoBex.SDK.WindowsClient.v12.EmailTool(project.EmailTool));
